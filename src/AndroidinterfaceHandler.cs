@@ -1,0 +1,20 @@
+public class AndroidinterfaceHandler : ExternalInterfaceHandler
+{
+	private void Awake()
+	{
+		this.Initialize();
+	}
+	
+	public override bool SendRequest(ExternalInterfaceHandler.eEXTERNAL_REQ_TYPE eRequestType, string strData, ExternalInterfaceHandler.ReceivedCallBack callback)
+	{
+        // The request is recorded only when a callback is given. The method always returns false.
+        if (callback != null)
+		{
+			this.mePrevRequestedType = eRequestType;
+			this.mPrevRequestedData = strData;
+			this.OnCallBack = callback;
+		}
+
+		return false;
+	}
+}
