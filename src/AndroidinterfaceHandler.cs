@@ -5,7 +5,7 @@ public class AndroidinterfaceHandler : ExternalInterfaceHandler
 		this.Initialize();
 	}
 	
-	public override bool SendRequest(ExternalInterfaceHandler.eEXTERNAL_REQ_TYPE eRequestType, string strData, ExternalInterfaceHandler.ReceivedCallBack callback)
+	public override bool SendRequest(eEXTERNAL_REQ_TYPE eRequestType, string strData, ExternalInterfaceHandler.ReceivedCallBack callback)
 	{
         // The request is recorded only when a callback is given. The method always returns false.
         if (callback != null)

@@ -30,7 +30,7 @@ public class ScorePopUpGamePlayGUIItemsManager : GUIItemsManager
 		_manager = GetComponent<ScorePopUpGamePlayGUIItemsManager>();
 		_manager.onExitCompleteCallBack = new actionComplete(managerExitCallBack);
 		//...set animation to exit
-		_manager.State = GUIItemsManager.eGUI_ITEMS_MANAGER_STATE.Exiting;
+		_manager.State = eGUI_ITEMS_MANAGER_STATE.Exiting;
 	}
 	private void managerExitCallBack()
 	{

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// Unity's part of the game: builds the scene from the root prefabs in Resources, sets the references a
+/// scene would hold, wakes the roots in the order the scripts need and runs frames of 1/60 s. The
+/// commands of the start (tap, key, type, swipe, wait, show) are its methods.
+/// </summary>
+public class Scene
+{
+	public const float FrameTime = 1f / 60f;
+	public Dictionary<string, GameObject> Roots = new Dictionary<string, GameObject>();
+
+	public Scene(int seed)
+	{
+		PlayerLoop.Reset();
+		UnityEngine.Random.seed = seed;
+		GC.KeepAlive(typeof(gameManager));
+		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "GameController" })
+		{
+			Roots[tName] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(tName));
+			Roots[tName].name = tName;
+		}
+		ScreenManager tMain = Roots["ScreenManager"].GetComponent<ScreenManager>();
+		GameObject tCamera = Roots["MainCamera"], tGame = Roots["GameController"];
+		tGame.GetComponent<dataStorageInDeviceManager>().scrmanager = tMain;
+		tGame.GetComponent<scoreManager>().scrmanager = tMain;
+		tGame.GetComponent<gameManager>().mainCam = tCamera;
+		tGame.GetComponent<ballGenerator>().cameraMain = tCamera;
+		tCamera.GetComponent<TournamentDelegate>().mainScreenManager = tMain;
+		// dataStorageInDeviceManager, last on GameController, loads the first screen when it wakes.
+		foreach (GameObject tRoot in Roots.Values) tRoot.SetActive(true);
+		Frames(2);
+	}
+
+	public void Frames(int count)
+	{
+		for (int i = 0; i < count; i++) PlayerLoop.RunFrame(FrameTime);
+	}
+
+	public void Wait(float seconds)
+	{
+		Frames((int)Math.Ceiling(seconds / FrameTime));
+	}
+
+	/// <summary>Runs frames until no screen is entering or exiting, at most five seconds.</summary>
+	public void Settle()
+	{
+		Frames(2);
+		for (int i = 0; i < 300 && !Settled(); i++) Frames(1);
+	}
+
+	bool Settled()
+	{
+		foreach (GameObject tObj in PlayerLoop.Objects())
+		{
+			GUIItemsManager tManager = tObj.activeInHierarchy ? tObj.GetComponent<GUIItemsManager>() : null;
+			if (tManager != null && (tManager.State == eGUI_ITEMS_MANAGER_STATE.Enter || tManager.State == eGUI_ITEMS_MANAGER_STATE.Exiting)) return false;
+		}
+		return true;
+	}
+
+	public static T Find<T>() where T : Component
+	{
+		foreach (GameObject tObj in PlayerLoop.Objects())
+		{
+			T tComp = tObj.activeInHierarchy ? tObj.GetComponent<T>() : null;
+			if (tComp != null) return tComp;
+		}
+		return null;
+	}
+
+	/// <summary>The active item of that name, the one on the newest settled screen first.</summary>
+	public GUIItem Item(string name)
+	{
+		GUIItem tFound = null;
+		foreach (GameObject tObj in PlayerLoop.Objects())
+		{
+			GUIItem tItem = tObj.activeInHierarchy && tObj.name == name ? tObj.GetComponent<GUIItem>() : null;
+			if (tItem == null || tItem.GetComponent<GUITexture>() == null) continue;
+			if (tFound == null || tItem._guiItemsManager == null || tItem._guiItemsManager.State == eGUI_ITEMS_MANAGER_STATE.Settled) tFound = tItem;
+		}
+		return tFound;
+	}
+
+	/// <summary>Mouse down and up on the centre of the item, then time until the screens settle.</summary>
+	public void Tap(string name)
+	{
+		GUIItem tItem = Item(name);
+		if (tItem == null) throw new ArgumentException("no active GUI item " + name);
+		Rect tRect = tItem.GetComponent<GUITexture>().GetScreenRect();
+		Vector3 tCentre = new Vector3(tRect.x + tRect.width / 2, tRect.y + tRect.height / 2, 0);
+		Input.SetMouse(tCentre, 0, true);
+		Frames(1);
+		Input.SetMouse(tCentre, 0, false);
+		Frames(1);
+		Settle();
+	}
+
+	public void Key(KeyCode key)
+	{
+		Input.PressKey(key);
+		Frames(1);
+		Settle();
+	}
+
+	public void Type(string text)
+	{
+		Input.Type(text);
+		Frames(2);
+	}
+
+	/// <summary>A drag in screen pixels over eight frames.</summary>
+	public void Swipe(float x1, float y1, float x2, float y2)
+	{
+		const int tSteps = 8;
+		for (int i = 0; i <= tSteps; i++)
+		{
+			float t = (float)i / tSteps;
+			Input.SetMouse(new Vector3(x1 + (x2 - x1) * t, y1 + (y2 - y1) * t, 0), 0, true);
+			Frames(1);
+		}
+		Input.SetMouse(new Vector3(x2, y2, 0), 0, false);
+		Frames(1);
+		Settle();
+	}
+
+	/// <summary>The open screens, the visible texts and buttons, the music, and what the scripts threw.</summary>
+	public string Show()
+	{
+		List<string> tScreens = new List<string>(), tTexts = new List<string>(), tButtons = new List<string>();
+		foreach (GameObject tObj in PlayerLoop.Objects())
+		{
+			if (!tObj.activeInHierarchy) continue;
+			GUIItemsManager tManager = tObj.GetComponent<GUIItemsManager>();
+			if (tManager != null && tManager.State != eGUI_ITEMS_MANAGER_STATE.ExitComplete) tScreens.Add(tObj.name.Replace("(Clone)", ""));
+			GUIText tText = tObj.GetComponent<GUIText>();
+			if (tText != null && tText.enabled && tText.text != "") tTexts.Add(tText.text.Replace("\n", " "));
+			GUIItemButton tButton = tObj.GetComponent<GUIItemButton>();
+			if (tButton != null) tButtons.Add(tObj.name + (tButton.isTabSelected() ? "*" : ""));
+		}
+		StringBuilder tOut = new StringBuilder();
+		tOut.AppendLine("screens: " + string.Join(", ", tScreens));
+		tOut.AppendLine("texts: " + string.Join(" | ", tTexts));
+		tOut.AppendLine("buttons: " + string.Join(", ", tButtons));
+		if (PlayerLoop.TextField != null) tOut.AppendLine("text field: " + PlayerLoop.TextField);
+		AudioSource tMusic = Roots["MainCamera"].GetComponent<AudioSource>();
+		tOut.AppendLine("music: " + (tMusic.isPlaying ? "playing " + tMusic.clip.name : "off"));
+		foreach (Exception tError in PlayerLoop.Errors) tOut.AppendLine("error: " + tError.GetType().Name + ": " + tError.Message);
+		PlayerLoop.Errors.Clear();
+		return tOut.ToString().TrimEnd();
+	}
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Scrolls the tournament bracket view.
+/// </summary>
+public class CScrollerScr : MonoBehaviour
+{
+	public void moveToPosition(Vector3 position)
+	{
+	}
+}

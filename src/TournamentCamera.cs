@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Camera of a tournament bracket view.
+/// </summary>
+public class TournamentCamera : MonoBehaviour
+{
+	public TournamentDelegate _TournamentDelegate;
+}
