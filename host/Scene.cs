@@ -18,7 +18,7 @@ public class Scene
 		PlayerLoop.Reset();
 		UnityEngine.Random.seed = seed;
 		GC.KeepAlive(typeof(gameManager));
-		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "GameController" })
+		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "GameController" })
 		{
 			Roots[tName] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(tName));
 			Roots[tName].name = tName;
@@ -30,6 +30,11 @@ public class Scene
 		tGame.GetComponent<gameManager>().mainCam = tCamera;
 		tGame.GetComponent<ballGenerator>().cameraMain = tCamera;
 		tCamera.GetComponent<TournamentDelegate>().mainScreenManager = tMain;
+		tGame.GetComponent<gameManager>().stadium1 = Roots["Stadium1"];
+		tGame.GetComponent<gameComponent>().stadium.Add(Roots["Stadium1"]);
+		// The two additive stadium levels: each root registers itself when it starts.
+		Application.RegisterLevel("city", delegate { UnityEngine.Object.Instantiate(Resources.Load("City")).name = "City"; });
+		Application.RegisterLevel("stadium2", delegate { UnityEngine.Object.Instantiate(Resources.Load("Stadium2")).name = "Stadium2"; });
 		// dataStorageInDeviceManager, last on GameController, loads the first screen when it wakes.
 		foreach (GameObject tRoot in Roots.Values) tRoot.SetActive(true);
 		Frames(2);
