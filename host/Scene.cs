@@ -32,6 +32,11 @@ public class Scene
 		tCamera.GetComponent<TournamentDelegate>().mainScreenManager = tMain;
 		tGame.GetComponent<gameManager>().stadium1 = Roots["Stadium1"];
 		tGame.GetComponent<gameComponent>().stadium.Add(Roots["Stadium1"]);
+		// The daily bonus opens over the main screen once the home screen shows.
+		Roots["DailyBonusHandler"] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("DailyBonusHandler"));
+		Roots["DailyBonusHandler"].name = "DailyBonusHandler";
+		Roots["DailyBonusHandler"].GetComponent<DailyBonusHandler>().mainScreenManager = tMain;
+		tGame.GetComponent<gameManager>()._sDailyBonusHandler = Roots["DailyBonusHandler"].GetComponent<DailyBonusHandler>();
 		// The two additive stadium levels: each root registers itself when it starts.
 		Application.RegisterLevel("city", delegate { UnityEngine.Object.Instantiate(Resources.Load("City")).name = "City"; });
 		Application.RegisterLevel("stadium2", delegate { UnityEngine.Object.Instantiate(Resources.Load("Stadium2")).name = "Stadium2"; });

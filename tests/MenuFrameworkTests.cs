@@ -17,6 +17,8 @@ public class MenuFrameworkTests
 		tScene.Tap("LetsPlayButton");
 		Assert.Contains("screens: HomeScreenButton", tScene.Show());
 		Assert.Equal("Ann", gameManager.instance.PlayerName);
+		// The daily bonus opens over the home screen first; closing it gives the home screen its input back.
+		tScene.Tap("CloseButton");
 		tScene.Tap("Sound_1");
 		Assert.Contains("music: off", tScene.Show());
 		Assert.Equal("Sound_0", PlayerPrefs.GetString("SoundValues"));
