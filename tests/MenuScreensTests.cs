@@ -11,6 +11,7 @@ public class MenuScreensTests
 		Scene tScene = new Scene(1);
 		tScene.Type("Ann");
 		tScene.Tap("LetsPlayButton");
+		tScene.Tap("CloseButton");
 		return tScene;
 	}
 
