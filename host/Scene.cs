@@ -18,7 +18,7 @@ public class Scene
 		PlayerLoop.Reset();
 		UnityEngine.Random.seed = seed;
 		GC.KeepAlive(typeof(gameManager));
-		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "GameController" })
+		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "DailyBonusHandler", "GameController" })
 		{
 			Roots[tName] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(tName));
 			Roots[tName].name = tName;
@@ -32,9 +32,6 @@ public class Scene
 		tCamera.GetComponent<TournamentDelegate>().mainScreenManager = tMain;
 		tGame.GetComponent<gameManager>().stadium1 = Roots["Stadium1"];
 		tGame.GetComponent<gameComponent>().stadium.Add(Roots["Stadium1"]);
-		// The daily bonus opens over the main screen once the home screen shows.
-		Roots["DailyBonusHandler"] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("DailyBonusHandler"));
-		Roots["DailyBonusHandler"].name = "DailyBonusHandler";
 		Roots["DailyBonusHandler"].GetComponent<DailyBonusHandler>().mainScreenManager = tMain;
 		tGame.GetComponent<gameManager>()._sDailyBonusHandler = Roots["DailyBonusHandler"].GetComponent<DailyBonusHandler>();
 		// The two additive stadium levels: each root registers itself when it starts.
