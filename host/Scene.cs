@@ -18,6 +18,7 @@ public class Scene
 		PlayerLoop.Reset();
 		UnityEngine.Random.seed = seed;
 		GC.KeepAlive(typeof(gameManager));
+		com.game.plugin.NativeInterface.Reset();
 		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "GameController" })
 		{
 			Roots[tName] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(tName));
@@ -153,6 +154,8 @@ public class Scene
 		if (PlayerLoop.TextField != null) tOut.AppendLine("text field: " + PlayerLoop.TextField);
 		AudioSource tMusic = Roots["MainCamera"].GetComponent<AudioSource>();
 		tOut.AppendLine("music: " + (tMusic.isPlaying ? "playing " + tMusic.clip.name : "off"));
+		if (com.game.plugin.NativeInterface.Record.Count > 0) tOut.AppendLine("native: " + string.Join(", ", com.game.plugin.NativeInterface.Record));
+		com.game.plugin.NativeInterface.Record.Clear();
 		foreach (Exception tError in PlayerLoop.Errors) tOut.AppendLine("error: " + tError.GetType().Name + ": " + tError.Message);
 		PlayerLoop.Errors.Clear();
 		return tOut.ToString().TrimEnd();

@@ -32,6 +32,7 @@ namespace UnityEngine
 			Physics.sTouching.Clear();
 			Resources.sCache.Clear();
 			Application.sPendingLevels.Clear();
+			UnityPlayer.sMessages.Clear();
 			PlayerPrefs.DeleteAll();
 			Input.EndFrame();
 			Input.sTyped = "";
@@ -71,6 +72,7 @@ namespace UnityEngine
 				Time.sInFixedStep = false;
 			}
 			RunStarts();
+			UnityPlayer.DeliverMessages();
 			CallAll("Update");
 			Application.LoadPendingLevels();
 			RunCoroutines(false);
