@@ -128,7 +128,6 @@ public class BuyMoreCoinScreenGUIItemManager : GUIItemsManager
                     _screenManager.subScreenDelegate(null);
                 }
             }
-			setTabButtonActive(0,true);
         }
 		
 		// Buttons are re-enabled whatever the request type.
