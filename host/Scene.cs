@@ -18,7 +18,7 @@ public class Scene
 		PlayerLoop.Reset();
 		UnityEngine.Random.seed = seed;
 		GC.KeepAlive(typeof(gameManager));
-		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "GameController" })
+		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "GameController", "Court", "InstructionManager" })
 		{
 			Roots[tName] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(tName));
 			Roots[tName].name = tName;
@@ -27,6 +27,7 @@ public class Scene
 		GameObject tCamera = Roots["MainCamera"], tGame = Roots["GameController"];
 		tGame.GetComponent<dataStorageInDeviceManager>().scrmanager = tMain;
 		tGame.GetComponent<scoreManager>().scrmanager = tMain;
+		tGame.GetComponent<scoreManager>()._instructionManager = Roots["InstructionManager"].GetComponent<InstructionManager>();
 		tGame.GetComponent<gameManager>().mainCam = tCamera;
 		tGame.GetComponent<ballGenerator>().cameraMain = tCamera;
 		tCamera.GetComponent<TournamentDelegate>().mainScreenManager = tMain;
@@ -121,6 +122,9 @@ public class Scene
 	public void Swipe(float x1, float y1, float x2, float y2)
 	{
 		const int tSteps = 8;
+		// The pointer reaches the start before the button goes down, so the drag alone is the move.
+		Input.SetMouse(new Vector3(x1, y1, 0), 0, false);
+		Frames(1);
 		for (int i = 0; i <= tSteps; i++)
 		{
 			float t = (float)i / tSteps;
