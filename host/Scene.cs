@@ -33,6 +33,9 @@ public class Scene
 		tCamera.GetComponent<TournamentDelegate>().mainScreenManager = tMain;
 		tGame.GetComponent<gameManager>().stadium1 = Roots["Stadium1"];
 		tGame.GetComponent<gameComponent>().stadium.Add(Roots["Stadium1"]);
+		// Project setting: the swipe planes on the control layer (8) are out of the way of balls (layers 0 and 18).
+		Physics.IgnoreLayerCollision(8, 0);
+		Physics.IgnoreLayerCollision(8, 18);
 		// The two additive stadium levels: each root registers itself when it starts.
 		Application.RegisterLevel("city", delegate { UnityEngine.Object.Instantiate(Resources.Load("City")).name = "City"; });
 		Application.RegisterLevel("stadium2", delegate { UnityEngine.Object.Instantiate(Resources.Load("Stadium2")).name = "Stadium2"; });

@@ -169,6 +169,11 @@ public class AIController : MonoBehaviour
 
 	public void aiMovementServe(Vector3 hitPosition, float time, Vector3 dropPoint)
 	{
+		// A ball stopped by the net has no path to meet.
+		if (float.IsNaN(hitPosition.x) || float.IsInfinity(time))
+		{
+			return;
+		}
 		runTo(hitPosition);
 		triggerFlagStatus = false;
 	}

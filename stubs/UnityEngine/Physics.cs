@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: plain physics. Bodies move by their velocity under gravity; overlaps that
-// begin send OnTriggerEnter or OnCollisionEnter; there is no contact response.
+// begin send OnTriggerEnter or OnCollisionEnter; a solid contact only stops the body where it touched.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,6 +8,14 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
 		internal static HashSet<long> sTouching = new HashSet<long>();
+		static HashSet<int> sIgnoredLayers = new HashSet<int>();
+
+		/// <summary>The project's layer collision matrix: bodies and colliders on these two layers never touch.</summary>
+		public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+		{
+			int tKey = System.Math.Min(layer1, layer2) * 32 + System.Math.Max(layer1, layer2);
+			if (ignore) sIgnoredLayers.Add(tKey); else sIgnoredLayers.Remove(tKey);
+		}
 
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
 		{
@@ -99,6 +107,8 @@ namespace UnityEngine
 					foreach (Collider tOther in tColliders)
 					{
 						if (tOther.gameObject == tBody.gameObject) continue;
+						int tLayers = System.Math.Min(tMine.gameObject.layer, tOther.gameObject.layer) * 32 + System.Math.Max(tMine.gameObject.layer, tOther.gameObject.layer);
+						if (sIgnoredLayers.Contains(tLayers)) continue;
 						// The other box grown by this one's half size, swept from the last position.
 						Vector3 tHalf = tOther.HalfExtents + tMine.HalfExtents;
 						Vector3 tStart = tMine.WorldCenter - tMove;
@@ -107,7 +117,10 @@ namespace UnityEngine
 						if (!tHit) continue;
 						long tKey = ((long)tMine.GetHashCode() << 32) | (uint)tOther.GetHashCode();
 						tNow.Add(tKey);
-						if (!sTouching.Contains(tKey)) tBegan.Add(new Collider[] { tMine, tOther });
+						if (sTouching.Contains(tKey)) continue;
+						tBegan.Add(new Collider[] { tMine, tOther });
+						// A solid contact stops the body where it first touched, as Unity's solver would, not inside.
+						if (!tMine.isTrigger && !tOther.isTrigger && !tBody.isKinematic) tBody.transform.position = tBody.mLastPosition + (tLength > 0f ? tMove / tLength : Vector3.zero) * tDist;
 					}
 				}
 			}
