@@ -243,4 +243,27 @@ public class MatchTests
 		Assert.Equal(0, scoreManager.instance.Playerscore);
 		Assert.Empty(PlayerLoop.Errors);
 	}
+
+	[Fact]
+	public void BreakPointIsCountedOnTheAIServeAndConvertedByWinningThatGame()
+	{
+		Scene tScene = StartMatch(true);
+		scoreManager tScore = scoreManager.instance;
+		// On the player's serve 40-0 is no break point.
+		tScore.Playerscore = 30;
+		tScore.PlayerScore(scoreManager.Score.scoreAdd10);
+		Assert.Equal(0, gameManager.instance.breakPointCount);
+		tScore.Playerscore = 0;
+		ballGenerator.instance.serveChange = 1;
+		tScore.Playerscore = 30;
+		tScore.PlayerScore(scoreManager.Score.scoreAdd10);
+		Assert.Equal(1, gameManager.instance.breakPointCount);
+		tScene.Frames(2);
+		Assert.Contains("Break point", tScene.Show());
+		tScore.PlayerScore(scoreManager.Score.scoreSet);
+		tScene.Frames(2);
+		Assert.Equal(1, gameManager.instance.BreakpointSucess);
+		Assert.DoesNotContain("Break point", tScene.Show());
+		Assert.Empty(PlayerLoop.Errors);
+	}
 }
