@@ -19,7 +19,7 @@ public class Scene
 		UnityEngine.Random.seed = seed;
 		GC.KeepAlive(typeof(gameManager));
 		com.game.plugin.NativeInterface.Reset();
-		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "DailyBonusHandler", "GameController" })
+		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "DailyBonusHandler", "GameController", "Court", "InstructionManager" })
 		{
 			Roots[tName] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(tName));
 			Roots[tName].name = tName;
@@ -28,6 +28,7 @@ public class Scene
 		GameObject tCamera = Roots["MainCamera"], tGame = Roots["GameController"];
 		tGame.GetComponent<dataStorageInDeviceManager>().scrmanager = tMain;
 		tGame.GetComponent<scoreManager>().scrmanager = tMain;
+		tGame.GetComponent<scoreManager>()._instructionManager = Roots["InstructionManager"].GetComponent<InstructionManager>();
 		tGame.GetComponent<gameManager>().mainCam = tCamera;
 		tGame.GetComponent<ballGenerator>().cameraMain = tCamera;
 		tCamera.GetComponent<TournamentDelegate>().mainScreenManager = tMain;
@@ -35,6 +36,9 @@ public class Scene
 		tGame.GetComponent<gameComponent>().stadium.Add(Roots["Stadium1"]);
 		Roots["DailyBonusHandler"].GetComponent<DailyBonusHandler>().mainScreenManager = tMain;
 		tGame.GetComponent<gameManager>()._sDailyBonusHandler = Roots["DailyBonusHandler"].GetComponent<DailyBonusHandler>();
+		// Project setting: the swipe planes on the control layer (8) are out of the way of balls (layers 0 and 18).
+		Physics.IgnoreLayerCollision(8, 0);
+		Physics.IgnoreLayerCollision(8, 18);
 		// The two additive stadium levels: each root registers itself when it starts.
 		Application.RegisterLevel("city", delegate { UnityEngine.Object.Instantiate(Resources.Load("City")).name = "City"; });
 		Application.RegisterLevel("stadium2", delegate { UnityEngine.Object.Instantiate(Resources.Load("Stadium2")).name = "Stadium2"; });
@@ -124,6 +128,9 @@ public class Scene
 	public void Swipe(float x1, float y1, float x2, float y2)
 	{
 		const int tSteps = 8;
+		// The pointer reaches the start before the button goes down, so the drag alone is the move.
+		Input.SetMouse(new Vector3(x1, y1, 0), 0, false);
+		Frames(1);
 		for (int i = 0; i <= tSteps; i++)
 		{
 			float t = (float)i / tSteps;
