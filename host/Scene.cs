@@ -136,6 +136,7 @@ public class Scene
 	public string Show()
 	{
 		List<string> tScreens = new List<string>(), tTexts = new List<string>(), tButtons = new List<string>();
+		List<string> tSceneTexts = new List<string>();
 		foreach (GameObject tObj in PlayerLoop.Objects())
 		{
 			if (!tObj.activeInHierarchy) continue;
@@ -143,6 +144,8 @@ public class Scene
 			if (tManager != null && tManager.State != eGUI_ITEMS_MANAGER_STATE.ExitComplete) tScreens.Add(tObj.name.Replace("(Clone)", ""));
 			GUIText tText = tObj.GetComponent<GUIText>();
 			if (tText != null && tText.enabled && tText.text != "") tTexts.Add(tText.text.Replace("\n", " "));
+			TextMesh tMesh = tObj.GetComponent<TextMesh>();
+			if (tMesh != null && tMesh.text != "") tSceneTexts.Add(tMesh.text);
 			GUIItemButton tButton = tObj.GetComponent<GUIItemButton>();
 			if (tButton != null) tButtons.Add(tObj.name + (tButton.isTabSelected() ? "*" : ""));
 		}
@@ -150,6 +153,8 @@ public class Scene
 		tOut.AppendLine("screens: " + string.Join(", ", tScreens));
 		tOut.AppendLine("texts: " + string.Join(" | ", tTexts));
 		tOut.AppendLine("buttons: " + string.Join(", ", tButtons));
+		// Texts in the 3D scene, such as the tournament bracket's names.
+		if (tSceneTexts.Count > 0) tOut.AppendLine("scene texts: " + string.Join(" | ", tSceneTexts));
 		if (PlayerLoop.TextField != null) tOut.AppendLine("text field: " + PlayerLoop.TextField);
 		AudioSource tMusic = Roots["MainCamera"].GetComponent<AudioSource>();
 		tOut.AppendLine("music: " + (tMusic.isPlaying ? "playing " + tMusic.clip.name : "off"));

@@ -33,6 +33,9 @@ public class TournamentDelegate : MonoBehaviour {
 	{
 		// This count rises every time a bracket is created, whether or not the run is finished.
 		gameManager.instance.tournamentNumPlayed++;
+		// A new bracket starts with no loss and no opponent set up yet.
+		mbPlayerLost = false;
+		currentOpponent = "NoOpponent";
 		// Only types 0 and 1 build a bracket. Any other value leaves mbInit true, so Init never
 		// runs.
 		if(_TournamentType == 0)
@@ -48,7 +51,7 @@ public class TournamentDelegate : MonoBehaviour {
 		{
 			mCurCamObject = Instantiate(_TournamentCameras[1]) as GameObject;
 			mCurCamObject.GetComponent<TournamentCamera>()._TournamentDelegate = this;
-			misetCount = TournamentManager.instance.TournamentStatusData[0]._iSetOfMatch;
+			misetCount = TournamentManager.instance.TournamentStatusData[1]._iSetOfMatch;
 			mbInit = false;
 		}
 	}
