@@ -21,6 +21,12 @@ public class TournamentTests
 		return GameObject.Find(name).GetComponent<TournamentSectionObject>();
 	}
 
+	/// <summary>Whether the bracket or its camera is still in the scene, hidden or not.</summary>
+	static bool BracketLeft()
+	{
+		return PlayerLoop.Objects().Exists(o => o.name == "TournamentBracket(Clone)" || o.name == "TournamentCamera(Clone)");
+	}
+
 	static void AssertDecidedBetweenItsEntrants(string name)
 	{
 		TournamentSectionObject tNode = Node(name);
@@ -40,13 +46,94 @@ public class TournamentTests
 		Assert.Equal(TournamentProgressState.Active, Node("QuarterFinal1")._ProgressState);
 		tScene.Tap("BackButtonTournament");
 		Assert.Contains("screens: TournamentListScreen", tScene.Show());
-		Assert.Null(GameObject.Find("TournamentBracket(Clone)"));
+		Assert.False(BracketLeft());
 		Assert.Empty(GameObject.FindGameObjectsWithTag("CrossObj"));
 		Assert.Equal(2000, gameManager.instance.TotalCoin);
 		gameManager.instance.TotalCoin = 100;
 		tScene.Tap("tournamentType1");
 		Assert.Contains("screens: TournamentListScreen, NotEnoughCoin", tScene.Show());
 		Assert.Equal(100, gameManager.instance.TotalCoin);
+		Assert.Empty(PlayerLoop.Errors);
+	}
+
+	/// <summary>From the bracket to the tournament match against its opponent.</summary>
+	static void PlayMatch(Scene scene)
+	{
+		scene.Tap("PlayButtonTournament");
+		scene.Tap("TapToContinue");
+		scene.Wait(2);
+	}
+
+	[Fact]
+	public void PlayingThroughWinsToThePrizeAndALostMatchEndsTheTournament()
+	{
+		Scene tScene = Enter("tournamentType1");
+		foreach (string tMatch in new[] { "QuarterFinal1", "SemiFinal1", "Final" })
+		{
+			TournamentSectionObject tNode = Node(tMatch);
+			string tOpponent = tNode._Player2.GetComponent<TournamentSectionObject>()._CharacterTag;
+			Assert.Equal(tOpponent, gameManager.instance.AIname);
+			PlayMatch(tScene);
+			Assert.Contains("screens: GameAreaScreenTournament", tScene.Show());
+			Assert.Equal(tOpponent, AIController.instance.AIName);
+			scoreManager.instance.PlayerScore(scoreManager.Score.scoreSet);
+			tScene.Settle();
+			Assert.Equal(TournamentProgressState.Decided_WinnerIs1, tNode._ProgressState);
+		}
+		Assert.Contains("screens: TournamentScreen, Tournament1WinScreen", tScene.Show());
+		Assert.Contains("1500 | Coins: | 3500", tScene.Show());
+		tScene.Tap("HomeButtonWinT1");
+		Assert.Contains("screens: HomeScreenButton", tScene.Show());
+		tScene.Tap("Tournament");
+		tScene.Tap("tournamentType1");
+		PlayMatch(tScene);
+		scoreManager.instance.AIScore(scoreManager.Score.scoreSet);
+		tScene.Settle();
+		Assert.Contains("screens: TournamentScreen, Tournament1LostScreen", tScene.Show());
+		Assert.False(BracketLeft());
+		tScene.Tap("HomeButtonLostT1");
+		Assert.Contains("screens: HomeScreenButton", tScene.Show());
+		Assert.Null(GameObject.Find("trainingBall(Clone)"));
+		Assert.Equal(3000, gameManager.instance.TotalCoin);
+		Assert.Empty(PlayerLoop.Errors);
+	}
+
+	[Fact]
+	public void PauseInATournamentMatchResumesRefillsRematchesAndGivesUp()
+	{
+		Scene tScene = Enter("tournamentType1");
+		string tOpponent = gameManager.instance.AIname;
+		PlayMatch(tScene);
+		tScene.Swipe(480, 150, 530, 300);
+		tScene.Wait(0.3f);
+		tScene.Tap("PauseButtonGameAdsRemoved");
+		Vector3 tBall = trainingBallScript.instance.transform.position;
+		tScene.Wait(1);
+		Assert.Equal(tBall, trainingBallScript.instance.transform.position);
+		playerControlScript.instance.Playerstamina = 70;
+		tScene.Tap("tenstaminaButtonTournament");
+		Assert.Equal(80f, playerControlScript.instance.Playerstamina);
+		Assert.Equal(1500, gameManager.instance.TotalCoin);
+		tScene.Tap("fiftystaminaButtonTournament");
+		Assert.Contains("NotEnoughCoin", tScene.Show());
+		tScene.Tap("BackButtonBuyCoin");
+		tScene.Tap("resumeButtonTournament");
+		tScene.Wait(0.2f);
+		Assert.NotEqual(tBall, trainingBallScript.instance.transform.position);
+		tScene.Tap("PauseButtonGameAdsRemoved");
+		tScene.Tap("rematchButtonTournament");
+		tScene.Tap("TapToContinue");
+		tScene.Wait(1.5f);
+		Assert.Contains("screens: GameAreaScreenTournament", tScene.Show());
+		Assert.Equal(tOpponent, AIController.instance.AIName);
+		Assert.True(userInput.instance.serveSuccessflag);
+		tScene.Tap("PauseButtonGameAdsRemoved");
+		tScene.Tap("giveupButtonTournament");
+		tScene.Wait(1);
+		Assert.Contains("screens: HomeScreenButton", tScene.Show());
+		Assert.False(BracketLeft());
+		Assert.Empty(GameObject.FindGameObjectsWithTag("CrossObj"));
+		Assert.Null(GameObject.FindGameObjectWithTag("Ball"));
 		Assert.Empty(PlayerLoop.Errors);
 	}
 
@@ -69,7 +156,7 @@ public class TournamentTests
 		Assert.Equal("Player", tFinal._CharacterTag);
 		tScene.Settle();
 		Assert.Contains("Tournament1WinScreen", tScene.Show());
-		Assert.Null(GameObject.Find("TournamentBracket(Clone)"));
+		Assert.False(BracketLeft());
 		Assert.Empty(GameObject.FindGameObjectsWithTag("CrossObj"));
 		Assert.Empty(PlayerLoop.Errors);
 	}
@@ -104,10 +191,23 @@ public class TournamentTests
 	}
 
 	[Fact]
-	public void EachTournamentPlaysItsOwnSetCount()
+	public void EachNewBracketSetsUpItsFirstMatchWithItsOwnSetCount()
 	{
-		Enter("tournamentType2");
+		Scene tScene = new Scene(1);
+		tScene.Type("Ann");
+		tScene.Tap("LetsPlayButton");
+		tScene.Tap("Tournament");
+		UnityEngine.Random.seed = 7;
+		tScene.Tap("tournamentType2");
 		Assert.Equal(3, scoreManager.instance.totalSet);
-		Assert.Equal(1000, gameManager.instance.TotalCoin);
+		string tOpponent = gameManager.instance.AIname;
+		tScene.Tap("BackButtonTournament");
+		// The same draw again: the first opponent equals the last one set up.
+		UnityEngine.Random.seed = 7;
+		tScene.Tap("tournamentType1");
+		Assert.Equal(tOpponent, Node("Preliminary2")._CharacterTag);
+		Assert.Equal(1, scoreManager.instance.totalSet);
+		Assert.True(AIManager.instance.ai != null);
+		Assert.Equal(500, gameManager.instance.TotalCoin);
 	}
 }
