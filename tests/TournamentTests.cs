@@ -93,7 +93,7 @@ public class TournamentTests
 		Assert.False(BracketLeft());
 		tScene.Tap("HomeButtonLostT1");
 		Assert.Contains("screens: HomeScreenButton", tScene.Show());
-		Assert.Null(GameObject.Find("trainingBall(Clone)"));
+		Assert.Null(GameObject.FindGameObjectWithTag("Ball"));
 		Assert.Equal(3000, gameManager.instance.TotalCoin);
 		Assert.Empty(PlayerLoop.Errors);
 	}
