@@ -11,6 +11,7 @@ public class TournamentTests
 		Scene tScene = new Scene(1);
 		tScene.Type("Ann");
 		tScene.Tap("LetsPlayButton");
+		tScene.Tap("CloseButton");
 		tScene.Tap("Tournament");
 		tScene.Tap(tournament);
 		return tScene;
@@ -196,6 +197,7 @@ public class TournamentTests
 		Scene tScene = new Scene(1);
 		tScene.Type("Ann");
 		tScene.Tap("LetsPlayButton");
+		tScene.Tap("CloseButton");
 		tScene.Tap("Tournament");
 		UnityEngine.Random.seed = 7;
 		tScene.Tap("tournamentType2");
