@@ -111,6 +111,9 @@ public class ChallengeTests
 		tScene.Tap("twentyfivestaminaButtonChallenge");
 		Assert.Equal(95f, playerControlScript.instance.Playerstamina);
 		Assert.Equal(1250, gameManager.instance.TotalCoin);
+		tScene.Tap("fiftystaminaButtonChallenge");
+		Assert.Contains("screens: PauseScreenChallenge, NotEnoughCoin", tScene.Show());
+		tScene.Tap("BackButtonBuyCoin");
 		tScene.Tap("resumeButtonChallenge");
 		Assert.True(AIController.instance.enabled);
 		tScene.Key(KeyCode.Escape);
