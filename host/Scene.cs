@@ -23,6 +23,9 @@ public class Scene
 			Roots[tName] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(tName));
 			Roots[tName].name = tName;
 		}
+		// The smash-target boards, a scene object of the game.
+		Roots["pofun"] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("pofun"));
+		Roots["pofun"].name = "pofun";
 		ScreenManager tMain = Roots["ScreenManager"].GetComponent<ScreenManager>();
 		GameObject tCamera = Roots["MainCamera"], tGame = Roots["GameController"];
 		tGame.GetComponent<dataStorageInDeviceManager>().scrmanager = tMain;
