@@ -168,6 +168,12 @@ public class SmashTargetTests
 		}
 		Assert.Equal(100 + 300 + 500, tScore);
 		Assert.Equal(3, tTarget.targetHitNo);
+		// From the third hit on the first board of a set swings sideways.
+		tScene.Wait(1f);
+		Vector3 tSwing = tTarget.smashTarget[0].transform.position;
+		tScene.Wait(0.5f);
+		Assert.NotEqual(tSwing.x, tTarget.smashTarget[0].transform.position.x);
+		Assert.Empty(PlayerLoop.Errors);
 	}
 
 	[Fact]
