@@ -149,7 +149,10 @@ public class SmashTargetTests
 	{
 		Scene tScene = new Scene(1);
 		smashTargetScript tTarget = StartRound(tScene);
+		// The machine throws on demand here rather than every generationTime.
+		machineScripts.instance.enabled = false;
 		// A machine ball flying through a board without a swing scores nothing.
+		machineScripts.instance.generateBall();
 		GameObject tUnswung = BallInReach(tScene);
 		BoardAhead(pofun.instance.evlatecBoard[0], tUnswung);
 		tUnswung.rigidbody.velocity = new Vector3(0f, 0f, 20f);
@@ -160,6 +163,7 @@ public class SmashTargetTests
 		foreach (int tIndex in new[] { 0, 3, 6 })
 		{
 			GameObject tBoard = pofun.instance.evlatecBoard[tIndex];
+			machineScripts.instance.generateBall();
 			BoardAhead(tBoard, ReturnBall(tScene));
 			tScene.Wait(0.2f);
 			tScore += sPoints[tBoard.tag];
