@@ -161,6 +161,8 @@ public class Scene
 		tOut.AppendLine("texts: " + string.Join(" | ", tTexts));
 		tOut.AppendLine("buttons: " + string.Join(", ", tButtons));
 		if (PlayerLoop.TextField != null) tOut.AppendLine("text field: " + PlayerLoop.TextField);
+		GameObject tBall = userInput.instance != null ? userInput.instance.gameplayBall : null;
+		if (tBall != null) tOut.AppendLine("ball: " + tBall.transform.position + (tBall.rigidbody.velocity.z < 0f ? " coming" : " going"));
 		AudioSource tMusic = Roots["MainCamera"].GetComponent<AudioSource>();
 		tOut.AppendLine("music: " + (tMusic.isPlaying ? "playing " + tMusic.clip.name : "off"));
 		foreach (Exception tError in PlayerLoop.Errors) tOut.AppendLine("error: " + tError.GetType().Name + ": " + tError.Message);
