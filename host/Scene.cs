@@ -19,7 +19,7 @@ public class Scene
 		UnityEngine.Random.seed = seed;
 		GC.KeepAlive(typeof(gameManager));
 		com.game.plugin.NativeInterface.Reset();
-		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "DailyBonusHandler", "GameController", "Court", "InstructionManager" })
+		foreach (string tName in new[] { "ScreenManagerHandler", "ScreenManager", "MainCamera", "AndroidinterfaceHandler", "Stadium1", "DailyBonusHandler", "GameController", "Court", "InstructionManager", "pofun" })
 		{
 			Roots[tName] = (GameObject)UnityEngine.Object.Instantiate(Resources.Load(tName));
 			Roots[tName].name = tName;
@@ -166,6 +166,8 @@ public class Scene
 		// Texts in the 3D scene, such as the tournament bracket's names.
 		if (tSceneTexts.Count > 0) tOut.AppendLine("scene texts: " + string.Join(" | ", tSceneTexts));
 		if (PlayerLoop.TextField != null) tOut.AppendLine("text field: " + PlayerLoop.TextField);
+		GameObject tBall = userInput.instance != null ? userInput.instance.gameplayBall : null;
+		if (tBall != null) tOut.AppendLine("ball: " + tBall.transform.position + (tBall.rigidbody.velocity.z < 0f ? " coming" : " going"));
 		AudioSource tMusic = Roots["MainCamera"].GetComponent<AudioSource>();
 		tOut.AppendLine("music: " + (tMusic.isPlaying ? "playing " + tMusic.clip.name : "off"));
 		if (com.game.plugin.NativeInterface.Record.Count > 0) tOut.AppendLine("native: " + string.Join(", ", com.game.plugin.NativeInterface.Record));
