@@ -9,10 +9,7 @@ public class ChallengeTests
 {
 	static Scene OpenChallenge()
 	{
-		Scene tScene = new Scene(1);
-		tScene.Type("Ann");
-		tScene.Tap("LetsPlayButton");
-		tScene.Tap("CloseButton");
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		tScene.Tap("Challenge");
 		return tScene;
 	}

@@ -9,15 +9,6 @@ public class CoinStoreTests
 {
 	static readonly string[] Packs = { "BuyButton2000Coin", "BuyButton5000Coin", "BuyButton12000Coin", "BuyButton25000Coin", "BuyButton60000Coin" };
 
-	static Scene AtHome()
-	{
-		Scene tScene = new Scene(1);
-		tScene.Type("Ann");
-		tScene.Tap("LetsPlayButton");
-		tScene.Tap("CloseButton");
-		return tScene;
-	}
-
 	/// <summary>Opens the store from the shop's more-coins button.</summary>
 	static void OpenStore(Scene scene)
 	{
@@ -28,7 +19,7 @@ public class CoinStoreTests
 	[Fact]
 	public void StoreShowsPricesAndBackOrEscapeGivesInputBack()
 	{
-		Scene tScene = AtHome();
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		OpenStore(tScene);
 		string tShown = tScene.Show();
 		Assert.Contains("BuyMoreCoinsScreen", tShown);
@@ -46,7 +37,7 @@ public class CoinStoreTests
 	[Fact]
 	public void PurchaseIsUnpaidUntilTheStoreIsSetToPay()
 	{
-		Scene tScene = AtHome();
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		gameManager.instance.TotalCoin = 1000;
 		tScene.Tap("Tournament");
 		tScene.Tap("tournamentType2");
@@ -63,7 +54,7 @@ public class CoinStoreTests
 	[Fact]
 	public void RatingSendsOncePaysAndShowsTheButtonUsed()
 	{
-		Scene tScene = AtHome();
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		int tCoins = gameManager.instance.TotalCoin;
 		OpenStore(tScene);
 		tScene.Show();
@@ -80,7 +71,7 @@ public class CoinStoreTests
 	[Fact]
 	public void AdsAnalyticsAndSpinnerAreRecorded()
 	{
-		Scene tScene = AtHome();
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		tScene.Show();
 		OpenStore(tScene);
 		Assert.Contains("native: Hide_Banner_Ads, StartLoadingScreen, GetInAppData -> true, StopLoadingScreen", tScene.Show());
@@ -98,7 +89,7 @@ public class CoinStoreTests
 	[InlineData("")]
 	public void OnlyTheExactTrueShowsPrices(string answer)
 	{
-		Scene tScene = AtHome();
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		OpenStore(tScene);
 		BuyMoreCoinScreenGUIItemManager tStore = BuyMoreCoinScreenGUIItemManager.instance;
 		foreach (GUIItemText tCost in tStore.costs) tCost.guiText.text = "";
@@ -111,7 +102,7 @@ public class CoinStoreTests
 	[Fact]
 	public void FalseAnswerAddsNothingForAnyPack()
 	{
-		AtHome();
+		MenuScreensTests.Home(new Scene(1));
 		int tCoins = gameManager.instance.TotalCoin;
 		for (int i = 1; i <= 5; i++) gameManager.instance.ItemPurchase(eEXTERNAL_REQ_TYPE.InAppConsumable, i.ToString(), "false");
 		Assert.Equal(tCoins, gameManager.instance.TotalCoin);
@@ -122,7 +113,7 @@ public class CoinStoreTests
 	[Fact]
 	public void RateRewardIsPaidOnlyOnce()
 	{
-		Scene tScene = AtHome();
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		int tCoins = gameManager.instance.TotalCoin;
 		OpenStore(tScene);
 		tScene.Tap("RateAppButton");

@@ -13,10 +13,7 @@ public class MatchTests
 	/// <summary>Exhibition against the seed's opponent; Match_1 taps once to 3 games.</summary>
 	static Scene StartMatch(bool threeGames)
 	{
-		Scene tScene = new Scene(1);
-		tScene.Type("Ann");
-		tScene.Tap("LetsPlayButton");
-		tScene.Tap("CloseButton");
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		tScene.Tap("Exhibition");
 		if (threeGames) tScene.Tap("Match_1");
 		tScene.Tap("PlayButton");

@@ -6,19 +6,19 @@ using Xunit;
 /// </summary>
 public class MenuScreensTests
 {
-	static Scene Home()
+	/// <summary>Past the welcome screen and the daily bonus, to the home screen.</summary>
+	internal static Scene Home(Scene scene)
 	{
-		Scene tScene = new Scene(1);
-		tScene.Type("Ann");
-		tScene.Tap("LetsPlayButton");
-		tScene.Tap("CloseButton");
-		return tScene;
+		scene.Type("Ann");
+		scene.Tap("LetsPlayButton");
+		scene.Tap("CloseButton");
+		return scene;
 	}
 
 	[Fact]
 	public void ProfileShowsStatsAndAvatarChoiceReturnsToIt()
 	{
-		Scene tScene = Home();
+		Scene tScene = Home(new Scene(1));
 		gameManager.instance.totalGamePlayed = 7;
 		gameManager.instance.BreakpointSucess = 3;
 		tScene.Tap("Stats");
@@ -38,7 +38,7 @@ public class MenuScreensTests
 	[Fact]
 	public void UpgradesClimbThePriceLadderUntilCoinsRunShort()
 	{
-		Scene tScene = Home();
+		Scene tScene = Home(new Scene(1));
 		tScene.Tap("Shop");
 		tScene.Tap("powerBuyButton");
 		tScene.Tap("powerBuyButton");
@@ -61,7 +61,7 @@ public class MenuScreensTests
 	[Fact]
 	public void LastLevelKeepsItsPriceAndTakesNoMoreCoins()
 	{
-		Scene tScene = Home();
+		Scene tScene = Home(new Scene(1));
 		gameManager.instance.TotalCoin = 20000;
 		tScene.Tap("Shop");
 		for (int i = 0; i < 6; i++) tScene.Tap("staminaBuyButton");
@@ -73,7 +73,7 @@ public class MenuScreensTests
 	[Fact]
 	public void StadiumIsBoughtSelectedAndLoadedOnce()
 	{
-		Scene tScene = Home();
+		Scene tScene = Home(new Scene(1));
 		gameManager.instance.TotalCoin = 4000;
 		tScene.Tap("Shop");
 		tScene.Tap("ShopStadiumButton");
@@ -99,7 +99,7 @@ public class MenuScreensTests
 	[Fact]
 	public void LockedStadiumOpensLockedScreenAndItsButtonsLeadOn()
 	{
-		Scene tScene = Home();
+		Scene tScene = Home(new Scene(1));
 		tScene.Tap("Exhibition");
 		tScene.Tap("Difficulty_1");
 		tScene.Tap("Match_1");
@@ -123,7 +123,7 @@ public class MenuScreensTests
 	[Fact]
 	public void BoughtStadiumIsNoLongerLocked()
 	{
-		Scene tScene = Home();
+		Scene tScene = Home(new Scene(1));
 		gameManager.instance.stadium3Value = 1;
 		tScene.Tap("Exhibition");
 		tScene.Tap("Stadium_1");
@@ -135,7 +135,7 @@ public class MenuScreensTests
 	[Fact]
 	public void ModeScreensOpenWithTheirTextsAndGoBack()
 	{
-		Scene tScene = Home();
+		Scene tScene = Home(new Scene(1));
 		tScene.Tap("Challenge");
 		Assert.Contains("Ivana", tScene.Show());
 		tScene.Tap("BackButtonChallenge");

@@ -12,9 +12,7 @@ public class SmashTargetTests
 
 	static smashTargetScript StartRound(Scene scene)
 	{
-		scene.Type("Ann");
-		scene.Tap("LetsPlayButton");
-		scene.Tap("CloseButton");
+		MenuScreensTests.Home(scene);
 		scene.Tap("Evlatec");
 		scene.Tap("SmashTargetButton");
 		scene.Tap("TapToContinue");

@@ -8,10 +8,7 @@ public class TournamentTests
 {
 	static Scene Enter(string tournament)
 	{
-		Scene tScene = new Scene(1);
-		tScene.Type("Ann");
-		tScene.Tap("LetsPlayButton");
-		tScene.Tap("CloseButton");
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		tScene.Tap("Tournament");
 		tScene.Tap(tournament);
 		return tScene;
@@ -194,10 +191,7 @@ public class TournamentTests
 	[Fact]
 	public void EachNewBracketSetsUpItsFirstMatchWithItsOwnSetCount()
 	{
-		Scene tScene = new Scene(1);
-		tScene.Type("Ann");
-		tScene.Tap("LetsPlayButton");
-		tScene.Tap("CloseButton");
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
 		tScene.Tap("Tournament");
 		UnityEngine.Random.seed = 7;
 		tScene.Tap("tournamentType2");
