@@ -66,8 +66,6 @@ namespace UnityEngine
 			set { localRotation = Quaternion.Euler(value.x, value.y, value.z); }
 		}
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-
 		public int childCount { get { return mChildren.Count; } }
 
 		public Transform GetChild(int index)
