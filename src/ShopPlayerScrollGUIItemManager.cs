@@ -66,16 +66,16 @@ public class ShopPlayerScrollGUIItemManager : ScrollAndPaging {
 				setAsTabButton ("powerBuyButton");
 				setAsTabButton ("speedBuyButton");
 				setAsTabButton ("staminaBuyButton");
-				// A stat at level 4 has its buy tab and price text turned off here.
-				if (k == 4) {
+				// A stat at level 5 (all bought) has its buy tab and price text turned off here.
+				if (k == 5) {
 						setTabButtonActive (0, false);
 						powerCoinText.SetActive (false);
 				}
-				if (l == 4) {
+				if (l == 5) {
 						setTabButtonActive (1, false);
 						speedCoinText.SetActive (false);
 				}
-				if (m == 4) {
+				if (m == 5) {
 						setTabButtonActive (2, false);
 						staminaCoinText.SetActive (false);
 				}

@@ -59,15 +59,26 @@ public class MenuScreensTests
 	}
 
 	[Fact]
-	public void LastLevelKeepsItsPriceAndTakesNoMoreCoins()
+	public void PriceShowsUntilTheLastLevelIsBought()
 	{
 		Scene tScene = Home(new Scene(1));
 		gameManager.instance.TotalCoin = 20000;
 		tScene.Tap("Shop");
-		for (int i = 0; i < 6; i++) tScene.Tap("staminaBuyButton");
+		for (int i = 0; i < 4; i++) tScene.Tap("staminaBuyButton");
+		tScene.Tap("ShopBackButton");
+		tScene.Tap("Shop");
+		Assert.True(GameObject.Find("StaminaPrice").activeSelf);
+		Assert.Equal("5000", GameObject.Find("StaminaPrice").guiText.text);
+		tScene.Tap("staminaBuyButton");
 		Assert.Equal(5, gameManager.instance.ShopPlayerStaminaBarValue);
 		Assert.Equal(20000 - 500 - 1000 - 2000 - 3500 - 5000, gameManager.instance.TotalCoin);
-		Assert.Equal(5000, gameManager.instance.shopStaminaCoinReq);
+		tScene.Tap("ShopBackButton");
+		tScene.Tap("Shop");
+		Assert.Null(GameObject.Find("StaminaPrice"));
+		Assert.True(GameObject.Find("SpeedPrice").activeSelf);
+		tScene.Tap("staminaBuyButton");
+		Assert.Equal(8000, gameManager.instance.TotalCoin);
+		Assert.Empty(PlayerLoop.Errors);
 	}
 
 	[Fact]
