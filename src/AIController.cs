@@ -139,10 +139,11 @@ public class AIController : MonoBehaviour
 
 	public void aiServe(GameObject ball)
 	{
-		// The serve must land in the box diagonal to the server, on the player's side.
+		// The serve must land in the box diagonal to the server, on the player's side, and far
+		// enough from the net that its arc from the serving height clears it.
 		Vector3 tServe = ballGenerator.instance.aiServePosition;
 		float tSide = tServe.x > 0 ? -1f : 1f;
-		Vector3 tLand = new Vector3(tSide * Random.Range(0.5f, 3.5f), 0.2f, Random.Range(tServe.z - 16.5f, tServe.z - 13.5f));
+		Vector3 tLand = new Vector3(tSide * Random.Range(0.5f, 3.5f), 0.2f, Random.Range(tServe.z - 17f, tServe.z - 15f));
 		if (Random.value < faultChance)
 		{
 			tLand.z = tServe.z - 19f;

@@ -264,4 +264,30 @@ public class MatchTests
 		Assert.DoesNotContain("Break point", tScene.Show());
 		Assert.Empty(PlayerLoop.Errors);
 	}
+
+	[Fact]
+	public void EveryServeTheAIAimsInClearsTheNetAndLandsInTheBox()
+	{
+		Scene tScene = StartMatch(false);
+		AIController.instance.faultChance = 0f;
+		for (int i = 0; i < 100; i++)
+		{
+			Random.seed = i;
+			float tSide = i % 2 == 0 ? 1f : -1f;
+			ballGenerator.instance.aiServePosition = new Vector3(tSide, 1f, 20.5f);
+			GameObject tBall = Object.Instantiate(Resources.Load("aiBall"), ballGenerator.instance.aiServePosition, Quaternion.identity) as GameObject;
+			AIController.instance.aiServe(tBall);
+			float tSpeed = tBall.rigidbody.velocity.z;
+			// Started, its script is switched off so that the landing decides no point.
+			tScene.Frames(1);
+			tBall.GetComponent<trainingBallScript>().enabled = false;
+			while (tBall.transform.position.y > 0.2f) tScene.Frames(1);
+			// A touch of the net stops the ball; landed, it is in the box diagonal to the server.
+			Assert.Equal(tSpeed, tBall.rigidbody.velocity.z);
+			Vector3 tLand = tBall.transform.position;
+			Assert.True(tLand.z >= 3f && tLand.z < 8f && tLand.x * tSide < 0f && tLand.x * tSide >= -4.25f, i + ": " + tLand);
+			Object.Destroy(tBall);
+		}
+		Assert.Empty(PlayerLoop.Errors);
+	}
 }
