@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Starts the game and answers each command of standard input with what is on screen.
-/// Commands: tap NAME, key Escape|Space, type TEXT, swipe X1 Y1 X2 Y2, wait SECONDS, show, quit.
+/// Commands: tap NAME, key Escape|Space, type TEXT, swipe X1 Y1 X2 Y2 [SECONDS] [two], wait SECONDS, show, quit.
 /// Option: --seed N.
 /// </summary>
 public static class Program
@@ -35,8 +35,11 @@ public static class Program
 					case "wait": tScene.Wait(float.Parse(tArg, CultureInfo.InvariantCulture)); break;
 					case "show": break;
 					case "swipe":
+						// Optional: the drag's length in seconds, and "two" for a two-finger swipe.
 						string[] tNum = tArg.Split(' ');
-						tScene.Swipe(F(tNum[0]), F(tNum[1]), F(tNum[2]), F(tNum[3]));
+						bool tTwo = tNum[tNum.Length - 1] == "two";
+						int tSteps = tNum.Length > (tTwo ? 5 : 4) ? Math.Max(1, (int)Math.Round(F(tNum[4]) / Scene.FrameTime)) : 8;
+						tScene.Swipe(F(tNum[0]), F(tNum[1]), F(tNum[2]), F(tNum[3]), tSteps, tTwo ? 1 : 0);
 						break;
 					default: throw new ArgumentException("unknown command " + tWords[0]);
 				}

@@ -11,6 +11,8 @@ using UnityEngine;
 public class Scene
 {
 	public const float FrameTime = 1f / 60f;
+	// What trainingBallScript.OnTriggerEnter scores for each board tag.
+	static readonly Dictionary<string, int> BoardPoints = new Dictionary<string, int> { { "target30", 100 }, { "target70", 300 }, { "target100", 500 } };
 	public Dictionary<string, GameObject> Roots = new Dictionary<string, GameObject>();
 
 	public Scene(int seed)
@@ -124,20 +126,19 @@ public class Scene
 		Frames(2);
 	}
 
-	/// <summary>A drag in screen pixels over eight frames.</summary>
-	public void Swipe(float x1, float y1, float x2, float y2)
+	/// <summary>A drag in screen pixels over the given frames; button 1 (right) is the two-finger swipe.</summary>
+	public void Swipe(float x1, float y1, float x2, float y2, int steps = 8, int button = 0)
 	{
-		const int tSteps = 8;
 		// The pointer reaches the start before the button goes down, so the drag alone is the move.
-		Input.SetMouse(new Vector3(x1, y1, 0), 0, false);
+		Input.SetMouse(new Vector3(x1, y1, 0), button, false);
 		Frames(1);
-		for (int i = 0; i <= tSteps; i++)
+		for (int i = 0; i <= steps; i++)
 		{
-			float t = (float)i / tSteps;
-			Input.SetMouse(new Vector3(x1 + (x2 - x1) * t, y1 + (y2 - y1) * t, 0), 0, true);
+			float t = (float)i / steps;
+			Input.SetMouse(new Vector3(x1 + (x2 - x1) * t, y1 + (y2 - y1) * t, 0), button, true);
 			Frames(1);
 		}
-		Input.SetMouse(new Vector3(x2, y2, 0), 0, false);
+		Input.SetMouse(new Vector3(x2, y2, 0), button, false);
 		Frames(1);
 		Settle();
 	}
@@ -168,6 +169,16 @@ public class Scene
 		if (PlayerLoop.TextField != null) tOut.AppendLine("text field: " + PlayerLoop.TextField);
 		GameObject tBall = userInput.instance != null ? userInput.instance.gameplayBall : null;
 		if (tBall != null) tOut.AppendLine("ball: " + tBall.transform.position + (tBall.rigidbody.velocity.z < 0f ? " coming" : " going"));
+		// Smash-target boards in play, each with the points a hit scores.
+		if (pofun.instance != null && pofun.instance.gameObject.activeInHierarchy)
+		{
+			List<string> tBoards = new List<string>();
+			foreach (GameObject tBoard in pofun.instance.evlatecBoard)
+			{
+				if (tBoard.GetComponent<evlatecBoardScript>().enabled) tBoards.Add(BoardPoints[tBoard.tag] + " at " + tBoard.transform.position);
+			}
+			if (tBoards.Count > 0) tOut.AppendLine("boards: " + string.Join(", ", tBoards));
+		}
 		AudioSource tMusic = Roots["MainCamera"].GetComponent<AudioSource>();
 		tOut.AppendLine("music: " + (tMusic.isPlaying ? "playing " + tMusic.clip.name : "off"));
 		if (com.game.plugin.NativeInterface.Record.Count > 0) tOut.AppendLine("native: " + string.Join(", ", com.game.plugin.NativeInterface.Record));

@@ -290,4 +290,28 @@ public class MatchTests
 		}
 		Assert.Empty(PlayerLoop.Errors);
 	}
+
+	[Fact]
+	public void TwoFingerSwipePlaysTheDropShotAndAQuickSwipeTheSmash()
+	{
+		Scene tScene = StartMatch(false);
+		Serve(tScene, ServeIn);
+		GameObject tBall = userInput.instance.gameplayBall;
+		// The AI's return, on its way to the player: two fingers swiping down play the drop shot,
+		// which lands short, before the AI's service line.
+		while (tBall.rigidbody.velocity.z > 0f || tBall.transform.position.z > 6f) tScene.Frames(1);
+		tScene.Swipe(480, 300, 480, 150, 8, 1);
+		Assert.Equal(userInput.shotSelection.dropShot, userInput.instance.PlayerShot);
+		// Falling on its way out, then its bounce.
+		while (tBall.rigidbody.velocity.z < 0f || tBall.rigidbody.velocity.y > 0f) tScene.Frames(1);
+		while (tBall.rigidbody.velocity.y < 0f) tScene.Frames(1);
+		Assert.InRange(tBall.transform.position.z, 8f, 14.4f);
+		// Its return again: a one-frame swipe of 150 pixels is a smash.
+		while (tBall.rigidbody.velocity.z > 0f || tBall.transform.position.z > 6f) tScene.Frames(1);
+		tScene.Swipe(480, 150, 480, 300, 1);
+		Assert.Equal(userInput.shotSelection.smashShot, userInput.instance.PlayerShot);
+		FieldInfo tSmash = typeof(userInput).GetField("smashtypeVar", BindingFlags.Instance | BindingFlags.NonPublic);
+		Assert.Equal("smash", tSmash.GetValue(userInput.instance).ToString());
+		Assert.Empty(PlayerLoop.Errors);
+	}
 }

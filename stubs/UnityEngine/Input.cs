@@ -55,6 +55,7 @@ namespace UnityEngine
 			sDown = new bool[2];
 			sUp = new bool[2];
 			sKeysDown.Clear();
+			sTyped = "";
 		}
 	}
 }
