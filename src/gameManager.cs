@@ -820,7 +820,8 @@ public class gameManager : MonoBehaviour {
                     ExternalInterfaceHandler.Instance.SendRequest(eEXTERNAL_REQ_TYPE.RateApplication, string.Empty, null);
                     PlayerPrefs.SetInt("IsRateAPPDone", 1);
 				instance.TotalCoin += 500;
-				BuyMoreCoinScreenGUIItemManager.instance.disableRateAppButton();
+				if(BuyMoreCoinScreenGUIItemManager.instance != null)
+					BuyMoreCoinScreenGUIItemManager.instance.disableRateAppButton();
 			}
 			break;
 		}//endSwitch

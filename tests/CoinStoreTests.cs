@@ -125,4 +125,20 @@ public class CoinStoreTests
 		Assert.Equal(tCoins + 500, gameManager.instance.TotalCoin);
 		Assert.DoesNotContain("RateApplication", string.Join(",", NativeInterface.Record));
 	}
+
+	[Fact]
+	public void RatingFromNotEnoughCoinBeforeTheStoreWasOpenedPaysWithoutAnError()
+	{
+		Scene tScene = MenuScreensTests.Home(new Scene(1));
+		gameManager.instance.TotalCoin = 0;
+		tScene.Tap("Shop");
+		tScene.Tap("powerBuyButton");
+		tScene.Tap("RateAppButton");
+		Assert.Equal(500, gameManager.instance.TotalCoin);
+		Assert.Contains("RateApplication", string.Join(",", NativeInterface.Record));
+		Assert.Empty(PlayerLoop.Errors);
+		tScene.Tap("BackButtonBuyCoin");
+		OpenStore(tScene);
+		Assert.Contains("RateAppButton*", tScene.Show());
+	}
 }
