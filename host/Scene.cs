@@ -15,9 +15,11 @@ public class Scene
 	static readonly Dictionary<string, int> BoardPoints = new Dictionary<string, int> { { "target30", 100 }, { "target70", 300 }, { "target100", 500 } };
 	public Dictionary<string, GameObject> Roots = new Dictionary<string, GameObject>();
 
-	public Scene(int seed)
+	/// <summary>keepSaved launches again on the device's saved PlayerPrefs.</summary>
+	public Scene(int seed, bool keepSaved = false)
 	{
 		PlayerLoop.Reset();
+		if (!keepSaved) PlayerPrefs.DeleteAll();
 		UnityEngine.Random.seed = seed;
 		GC.KeepAlive(typeof(gameManager));
 		com.game.plugin.NativeInterface.Reset();

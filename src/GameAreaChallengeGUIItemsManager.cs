@@ -70,18 +70,18 @@ public class GameAreaChallengeGUIItemsManager : GUIItemsManager {
 			
 	void Start () {
 		Init();
-		// Each score label is given the set value and each set label the score value. Both layouts
-		// are written the same way, so they stay consistent with each other.
-		playerScoreAds.guiText.text = scoreManager.instance._pset.ToString();
-		playerSetAds.guiText.text = scoreManager.instance._pscore.ToString();
+		// Each score label is given the score value and each set label the set value, in both
+		// layouts.
+		playerScoreAds.guiText.text = scoreManager.instance._pscore.ToString();
+		playerSetAds.guiText.text = scoreManager.instance._pset.ToString();
 		aiSetAds.guiText.text =    scoreManager.instance._aiset.ToString();
 		aiScoreAds.guiText.text =   scoreManager.instance._aiscore.ToString();
 		PlayerNameAds.guiText.text =  gameManager.instance.PlayerName;
 		AINameAds.guiText.text =    gameManager.instance.AIname;
 
 
-		playerScoreAdsRemoved.guiText.text = scoreManager.instance._pset.ToString();
-		playerSetAdsRemoved.guiText.text = scoreManager.instance._pscore.ToString();
+		playerScoreAdsRemoved.guiText.text = scoreManager.instance._pscore.ToString();
+		playerSetAdsRemoved.guiText.text = scoreManager.instance._pset.ToString();
 		aiSetAdsRemoved.guiText.text =    scoreManager.instance._aiset.ToString();
 		aiScoreAdsRemoved.guiText.text =   scoreManager.instance._aiscore.ToString();
 		PlayerNameAdsRemoved.guiText.text =  gameManager.instance.PlayerName;

@@ -65,17 +65,17 @@ public class GameAreaGUIItemManager : GUIItemsManager {
 	}
 	void Start () {
 		Init();
-		// The set and score values are written into crossed labels, the same way in both layouts.
-		playerScoreAds.guiText.text = scoreManager.instance._pset.ToString();
-		playerSetAds.guiText.text = scoreManager.instance._pscore.ToString();
+		// The set and score values are written into their own labels, the same way in both layouts.
+		playerScoreAds.guiText.text = scoreManager.instance._pscore.ToString();
+		playerSetAds.guiText.text = scoreManager.instance._pset.ToString();
 		aiSetAds.guiText.text =    scoreManager.instance._aiset.ToString();
 		aiScoreAds.guiText.text =   scoreManager.instance._aiscore.ToString();
 		PlayerNameAds.guiText.text =  gameManager.instance.PlayerName;
 		AINameAds.guiText.text =    gameManager.instance.AIname;
 		
 		
-		playerScoreAdsRemoved.guiText.text = scoreManager.instance._pset.ToString();
-		playerSetAdsRemoved.guiText.text = scoreManager.instance._pscore.ToString();
+		playerScoreAdsRemoved.guiText.text = scoreManager.instance._pscore.ToString();
+		playerSetAdsRemoved.guiText.text = scoreManager.instance._pset.ToString();
 		aiSetAdsRemoved.guiText.text =    scoreManager.instance._aiset.ToString();
 		aiScoreAdsRemoved.guiText.text =   scoreManager.instance._aiscore.ToString();
 		PlayerNameAdsRemoved.guiText.text =  gameManager.instance.PlayerName;

@@ -63,17 +63,17 @@ public class GameAreaTournamentGUIItemManager : GUIItemsManager {
 	void Start () {
 
 		Init();
-		// The set and score values go into crossed labels, matching the other two HUDs.
-		playerScoreAds.guiText.text = scoreManager.instance._pset.ToString();
-		playerSetAds.guiText.text = scoreManager.instance._pscore.ToString();
+		// The set and score values go into their own labels, matching the other two HUDs.
+		playerScoreAds.guiText.text = scoreManager.instance._pscore.ToString();
+		playerSetAds.guiText.text = scoreManager.instance._pset.ToString();
 		aiSetAds.guiText.text =    scoreManager.instance._aiset.ToString();
 		aiScoreAds.guiText.text =   scoreManager.instance._aiscore.ToString();
 		PlayerNameAds.guiText.text =  gameManager.instance.PlayerName;
 		AINameAds.guiText.text =    gameManager.instance.AIname;
 
 
-		playerScoreAdsRemoved.guiText.text = scoreManager.instance._pset.ToString();
-		playerSetAdsRemoved.guiText.text = scoreManager.instance._pscore.ToString();
+		playerScoreAdsRemoved.guiText.text = scoreManager.instance._pscore.ToString();
+		playerSetAdsRemoved.guiText.text = scoreManager.instance._pset.ToString();
 		aiSetAdsRemoved.guiText.text =    scoreManager.instance._aiset.ToString();
 		aiScoreAdsRemoved.guiText.text =   scoreManager.instance._aiscore.ToString();
 		PlayerNameAdsRemoved.guiText.text =  gameManager.instance.PlayerName;

@@ -67,17 +67,16 @@ public class InputTextManager : MonoBehaviour {
 	public void OnGUI()
 	{
 		GUI.skin = myskin;
-		// Characters are kept when any enabled filter matches them. With several flags on, a
-		// character can be appended more than once. With none on, the field empties on the next
-		// pass. For example, "ab1" with digits only becomes "1".
+		// Characters are kept, once each, when any enabled filter matches them. With none on, the
+		// field empties on the next pass. For example, "ab1" with digits only becomes "1".
 		textFieldTemp =  new StringBuilder();
 		foreach(char c in textFieldValue)
 		{
 			if( numberOnly && char.IsDigit(c)) // for Digits
 				textFieldTemp.Append(c);
-			if(stringOnly && char.IsLetter(c)) // for Strings
+			else if(stringOnly && char.IsLetter(c)) // for Strings
 				textFieldTemp.Append(c);
-			if(numberorStringOnly && char.IsLetterOrDigit(c)) // for Both Digit and String like Password
+			else if(numberorStringOnly && char.IsLetterOrDigit(c)) // for Both Digit and String like Password
 				textFieldTemp.Append(c);
 		}
 		

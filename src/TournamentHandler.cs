@@ -236,7 +236,7 @@ public class TournamentHandler : MonoBehaviour {
 				}
 				 _delegate.OnMatchBetweenPlayerAndAIType(opponent);
 			}
-			else
+			else if(mstrPlayer1 != string.Empty)
 			{
 				
 				
@@ -289,7 +289,8 @@ public class TournamentHandler : MonoBehaviour {
 		}
 		else {
 			// refresh runs once more so the final's winner is drawn before the result screen
-			// opens.
+			// opens. The final's entrants are cleared first, so it is not taken for a new match.
+			setPlayer1And2(string.Empty, string.Empty);
 			refresh();
 			OnTournamentComplete();
 			return;

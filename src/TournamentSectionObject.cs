@@ -187,18 +187,19 @@ public class TournamentSectionObject : MonoBehaviour {
 					
 			case TournamentProgressState.Decided_WinnerIs1:
 				_CharacterTag = Player1Tag;
-				LoadMaterialOfPlayer(1);
+				// The lines go black first, so a winner's trail drawn by LoadMaterialOfPlayer stays.
 				setLineArrayActive(LineSet1, false);
 				setLineArrayActive(LineSet2, false);
+				LoadMaterialOfPlayer(1);
 				
 				break;
 			case TournamentProgressState.Decided_WinnerIs2:
 				_CharacterTag = Player2Tag;
 				
-				LoadMaterialOfPlayer(2);
-
 				setLineArrayActive(LineSet1, false);
 				setLineArrayActive(LineSet2, false);
+
+				LoadMaterialOfPlayer(2);
 				
 				break;
 			// Preliminary nodes are never given a state, so they stay UnDecided.

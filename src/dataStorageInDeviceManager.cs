@@ -21,10 +21,6 @@ public class dataStorageInDeviceManager : MonoBehaviour
     	// Awake order matters: scrmanager must already be able to LoadScreen.
     	instance = this;
 
-        //every time wipe out all the data
-        //to test the first time data storage
-        PlayerPrefs.DeleteAll();
-
         //if the entire data is new
         if (PlayerPrefs.GetInt("notFirstTime") != 1)
         {

@@ -18,7 +18,10 @@ public class evlatecBoardScript : MonoBehaviour {
 	void Start () {
 		mytransform=transform;
 		machine=gameManager.instance.getmachineObj();
-		smashTargetScrVar=machine.GetComponent("smashTargetScript") as smashTargetScript;
+		if(machine!=null)
+		{
+			smashTargetScrVar=machine.GetComponent("smashTargetScript") as smashTargetScript;
+		}
 	}
 	// Update is called once per frame
 	void Update () {

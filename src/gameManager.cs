@@ -254,6 +254,7 @@ public class gameManager : MonoBehaviour {
 					{
 						ballPauseState(false);
 					}
+					user_Input.enabled = true;
 					break;
 				}
 				
@@ -534,7 +535,7 @@ public class gameManager : MonoBehaviour {
 		//#End
 		if(PlayerProfilePicIndex != 0)
 		{
-			PlayerPic = profilePlayerPic[PlayerProfilePicIndex-1];
+			PlayerPic = profilePlayerPic[PlayerProfilePicIndex];
 		} 	 
 
 		playercontrolScrVar.playerPower = 100f;
@@ -593,10 +594,16 @@ public class gameManager : MonoBehaviour {
 	{
 		playercontrolScrVar.playerStaminaInitial();
 		ball_generator.enabled = true;
+		// A ball due between points is not made after giving up.
+		ball_generator.generateballPlayerflag = false;
+		ball_generator.generateballAIflag = false;
 		ballPauseState =null;
 		Camera.main.transform.position = ball_generator.camPosition;
 		Destroy(aimanagerVar.ai.gameObject);
-		Destroy(ball_generator.ball.gameObject);
+		if(ball_generator.ball != null)
+		{
+			Destroy(ball_generator.ball.gameObject);
+		}
 		GameObject Shadow_Obj = GameObject.Find("Shadow(Clone)");
 		if(Shadow_Obj != null)
 		{
@@ -638,7 +645,7 @@ public class gameManager : MonoBehaviour {
 		{
 			Destroy(Shadow_Obj.gameObject);	
 		}
-		if(ball_generator.ball.gameObject!= null)
+		if(ball_generator.ball != null)
 		{
 			Destroy(ball_generator.ball.gameObject);
 		}

@@ -856,10 +856,9 @@ public class userInput : MonoBehaviour
         {
             xposition = calcBallHitPos + Vector3.right * newX;
 
-            // The limits are offsets of the reference points from the ball's x, but they are
-            // compared with the target's absolute x.
-            xpositionConstraintPVe = referencePointR - gameplayBall.transform.position.x;
-            xpositionConstraintNVe = gameplayBall.transform.position.x - referencePointL;
+            // The limits are the reference points' x, compared with the target's x.
+            xpositionConstraintPVe = referencePointR;
+            xpositionConstraintNVe = -referencePointL;
 
             if (xposition.x <= -xpositionConstraintNVe)
             {
@@ -879,8 +878,8 @@ public class userInput : MonoBehaviour
         {
             xposition = calcBallHitPos - Vector3.right * newX;
 
-            xpositionConstraintPVe = referencePointR - gameplayBall.transform.position.x;
-            xpositionConstraintNVe = gameplayBall.transform.position.x - referencePointL;
+            xpositionConstraintPVe = referencePointR;
+            xpositionConstraintNVe = -referencePointL;
 
             if (xposition.x <= -xpositionConstraintNVe)
             {
@@ -905,10 +904,10 @@ public class userInput : MonoBehaviour
         float tempValue = calcLobShortDist * Mathf.Abs(Physics.gravity.y) * Mathf.Cos(angle * Mathf.Deg2Rad) * Mathf.Cos(angle * Mathf.Deg2Rad);
         float tempValue1 = (Mathf.Sin(((2 * angleAlphaServe + angle) * Mathf.Deg2Rad)) + Mathf.Sin(angle * Mathf.Deg2Rad));
         speedValueMaxAImode = Mathf.Sqrt(tempValue / tempValue1);
-        xRotation1 = Vector3.Angle(Vector3.forward, direction);
+        xRotation1 = Vector3.Angle(Vector3.forward, directionR);
         // The cross product's y sign turns the unsigned angle into a signed yaw, positive to the
         // right.
-        xRotation1 = (Vector3.Cross(Vector3.forward, direction).y > 0) ? xRotation1 : -xRotation1;
+        xRotation1 = (Vector3.Cross(Vector3.forward, directionR).y > 0) ? xRotation1 : -xRotation1;
 
         // The shot is pitched up by the serve angle first and then yawed toward the target. The
         // order keeps the elevation measured from the horizontal.
@@ -1093,8 +1092,8 @@ public class userInput : MonoBehaviour
         {
             xposition = xposition1 + Vector3.right * newX;
 
-            xpositionConstraintPVe = referencePointR - gameplayBall.transform.position.x;
-            xpositionConstraintNVe = gameplayBall.transform.position.x - referencePointL;
+            xpositionConstraintPVe = referencePointR;
+            xpositionConstraintNVe = -referencePointL;
 
             if (xposition.x <= -xpositionConstraintNVe)
             {
@@ -1114,8 +1113,8 @@ public class userInput : MonoBehaviour
         {
             xposition = xposition1 - Vector3.right * newX;
 
-            xpositionConstraintPVe = referencePointR - gameplayBall.transform.position.x;
-            xpositionConstraintNVe = gameplayBall.transform.position.x - referencePointL;
+            xpositionConstraintPVe = referencePointR;
+            xpositionConstraintNVe = -referencePointL;
 
             if (xposition.x <= -xpositionConstraintNVe)
             {
@@ -1138,7 +1137,7 @@ public class userInput : MonoBehaviour
         float tempValue1 =(Mathf.Sin(((2*angleAlpha+angle)*Mathf.Deg2Rad)) + Mathf.Sin(angle*Mathf.Deg2Rad));
         speedValueMaxAImode = Mathf.Sqrt(tempValue/tempValue1);
 
-        // Yaw is taken from the horizontal direction here, while ballhit uses the full direction.
+        // Yaw is taken from the horizontal direction, as in ballhit.
         xRotation1 = Vector3.Angle(Vector3.forward, directionR);
         xRotation1 = (Vector3.Cross(Vector3.forward, directionR).y > 0) ? xRotation1 : -xRotation1;
 
@@ -1243,9 +1242,9 @@ public class userInput : MonoBehaviour
                 break;
             }
             
-            // This is the time to cover height h from launch speed vy: |(vy - sqrt(vy² + 2g·h)) /
-            // g|. Example: vy 5 and h 1 give about 0.17 s.
-            float time1 = Mathf.Abs((-(-YVelocity) - Mathf.Sqrt((YVelocity * YVelocity) + (2 * Mathf.Abs(Physics.gravity.y) * (expectedHightPosAI[i]))))/ (1*Physics.gravity.y));
+            // This is the time to rise to height h from launch speed vy: |(vy - sqrt(vy² - 2g·h)) /
+            // g|. Example: vy 5 and h 1 give about 0.27 s.
+            float time1 = Mathf.Abs((-(-YVelocity) - Mathf.Sqrt((YVelocity * YVelocity) - (2 * Mathf.Abs(Physics.gravity.y) * (expectedHightPosAI[i]))))/ (1*Physics.gravity.y));
 
             float displacementZ = XZvlvector.magnitude * time1;
 

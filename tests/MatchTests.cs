@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -105,6 +106,9 @@ public class MatchTests
 		Assert.Contains("screens: GameAreaScreen", tScene.Show());
 		Assert.Equal(2, gameManager.instance.totalGamePlayed);
 		Assert.True(userInput.instance.serveSuccessflag);
+		// Given up between points, before the next ball: none comes after it.
+		Serve(tScene, ServeIn);
+		while (ballGenerator.instance.ball != null) tScene.Frames(1);
 		tScene.Tap("PauseButtonGameAdsRemoved");
 		tScene.Tap("giveupButtonGame");
 		tScene.Wait(1);
@@ -194,6 +198,8 @@ public class MatchTests
 		// The counter is static and lives across matches; start this one from no fault.
 		typeof(trainingBallScript).GetField("faultCountPlayer", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, 0);
 		Serve(tScene, ServeFault);
+		// Swiped straight, the serve flies straight on.
+		Assert.Equal(0f, userInput.instance.gameplayBall.rigidbody.velocity.x, 2);
 		tScene.Wait(1.5f);
 		Assert.Equal("FAULT", scoreManager.instance.PointCondition);
 		tScene.Wait(3);
@@ -304,9 +310,23 @@ public class MatchTests
 		Assert.Equal(userInput.shotSelection.dropShot, userInput.instance.PlayerShot);
 		// Falling on its way out, then its bounce.
 		while (tBall.rigidbody.velocity.z < 0f || tBall.rigidbody.velocity.y > 0f) tScene.Frames(1);
+		// Played straight from near the side line, it stays there.
+		Assert.InRange(tBall.transform.position.x, -4f, -3f);
+		Assert.Equal(0f, tBall.rigidbody.velocity.x, 2);
 		while (tBall.rigidbody.velocity.y < 0f) tScene.Frames(1);
 		Assert.InRange(tBall.transform.position.z, 8f, 14.4f);
-		// Its return again: a one-frame swipe of 150 pixels is a smash.
+		// Left to fly on, it passes each height the AI could meet it at when the ball script says.
+		AIController.instance.enabled = false;
+		float[] tTimes = (float[])typeof(trainingBallScript).GetField("hitTimeAI", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(trainingBallScript.instance);
+		float[] tHeights = trainingBallScript.instance.expectedHightPos;
+		List<float> tPath = new List<float>();
+		for (int i = 0; i < 90; i++, tScene.Frames(1)) tPath.Add(tBall.transform.position.y);
+		for (int i = 0; i < tTimes.Length; i++) Assert.InRange(tPath[(int)System.Math.Round(tTimes[i] * 60f)], tHeights[i] - 0.1f, tHeights[i] + 0.1f);
+		Assert.Empty(PlayerLoop.Errors);
+		// The return in a new match: a one-frame swipe of 150 pixels is a smash.
+		tScene = StartMatch(false);
+		Serve(tScene, ServeIn);
+		tBall = userInput.instance.gameplayBall;
 		while (tBall.rigidbody.velocity.z > 0f || tBall.transform.position.z > 6f) tScene.Frames(1);
 		tScene.Swipe(480, 150, 480, 300, 1);
 		Assert.Equal(userInput.shotSelection.smashShot, userInput.instance.PlayerShot);

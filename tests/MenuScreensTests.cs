@@ -32,6 +32,26 @@ public class MenuScreensTests
 		Assert.Equal("avatar3", gameManager.instance.PlayerPic.name);
 		Assert.Equal("avatar3", GameObject.Find("PlayerPic").guiTexture.texture.name);
 		Assert.Equal("AnnBo", gameManager.instance.PlayerName);
+		// A match keeps the chosen picture.
+		tScene.Tap("BackButtonProfile");
+		tScene.Tap("Exhibition");
+		tScene.Tap("PlayButton");
+		Assert.Equal("avatar3", gameManager.instance.PlayerPic.name);
+		Assert.Empty(PlayerLoop.Errors);
+	}
+
+	[Fact]
+	public void TheNextLaunchOpensHomeWithTheSavedProgress()
+	{
+		Scene tScene = Home(new Scene(1));
+		tScene.Tap("Shop");
+		tScene.Tap("powerBuyButton");
+		int tCoins = gameManager.instance.TotalCoin;
+		tScene = new Scene(1, true);
+		Assert.Contains("screens: HomeScreenButton", tScene.Show());
+		Assert.Equal(tCoins, gameManager.instance.TotalCoin);
+		Assert.Equal(1, gameManager.instance.shopPlayerPowerBarValue);
+		Assert.Equal("Ann", gameManager.instance.PlayerName);
 		Assert.Empty(PlayerLoop.Errors);
 	}
 

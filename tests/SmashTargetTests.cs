@@ -126,6 +126,8 @@ public class SmashTargetTests
 		Assert.Equal(tTime, tTarget.gameTime);
 		Assert.Equal(tBalls, machineScripts.instance.ballNo);
 		tScene.Tap("resumeButtonEvlatec");
+		// The ball in reach can be played again at once.
+		Assert.True(userInput.instance.enabled);
 		tScene.Wait(2.8f);
 		Assert.Contains("screens: EvlatecScreen", tScene.Show());
 		Assert.NotEqual(tPos, tBall.transform.position);

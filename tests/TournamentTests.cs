@@ -77,6 +77,8 @@ public class TournamentTests
 			scoreManager.instance.PlayerScore(scoreManager.Score.scoreSet);
 			tScene.Settle();
 			Assert.Equal(TournamentProgressState.Decided_WinnerIs1, tNode._ProgressState);
+			// The player's trail: the winner's line stays green until the bracket closes.
+			if (tMatch != "Final") Assert.Equal(Color.green, tNode.transform.GetChild(0).renderer.material.color);
 		}
 		Assert.Contains("screens: TournamentScreen, Tournament1WinScreen", tScene.Show());
 		Assert.Contains("1500 | Coins: | 3500", tScene.Show());

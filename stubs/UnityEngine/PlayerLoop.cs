@@ -33,7 +33,6 @@ namespace UnityEngine
 			Resources.sCache.Clear();
 			Application.sPendingLevels.Clear();
 			UnityPlayer.sMessages.Clear();
-			PlayerPrefs.DeleteAll();
 			Input.EndFrame();
 			Input.sTyped = "";
 			GUI.sTextField = null;
