@@ -576,9 +576,9 @@ public class trainingBallScript : MonoBehaviour {
 		float verticalSpeed = ((vlvector.magnitude) * Mathf.Sin (angle * Mathf.Deg2Rad));
 		for (int i = 0; i < expectedHightPos.Length; i++){
 			
-			// This is the falling-side root of vy·t - 0.5·g·t² = h, taken as a positive time. For
-			// example, vy 5, g 9.81, h 1 gives about 0.75 s.
-			float time = Mathf.Abs((-(-verticalSpeed) + Mathf.Sqrt (verticalSpeed * verticalSpeed - 2.0f * Mathf.Abs(Physics.gravity.y) * expectedHightPos [i])) / (1f* (Physics.gravity.y)));
+			// This is the positive root of 0.5·g·t² + vy·t = h (the ball taken as falling at vy). For
+			// example, vy 5, g 9.81, h 1 gives about 0.17 s.
+			float time = Mathf.Abs((-(-verticalSpeed) - Mathf.Sqrt (verticalSpeed * verticalSpeed + 2.0f * Mathf.Abs(Physics.gravity.y) * expectedHightPos [i])) / (1f* (Physics.gravity.y)));
 			float hitDistance = hrvector.magnitude * time;
 			Vector3 hitPosition = ballTransform.position + hrvector.normalized * hitDistance;
 			

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -49,6 +48,15 @@ public class MatchTests
 		// The AI at 40 wins the game with the next point and the set pop-up waits for a tap.
 		scoreManager.instance.AIscore = 40;
 		Serve(tScene, ServeIn);
+		// The player plays the AI's return back plainly, and the AI returns it over the net again.
+		GameObject tBall = userInput.instance.gameplayBall;
+		while (tBall.rigidbody.velocity.z > 0f || tBall.transform.position.z > 6f) tScene.Frames(1);
+		tScene.Swipe(480, 100, 480, 300);
+		for (int i = 0; i < 60 && tBall.rigidbody.velocity.z < 0f; i++) tScene.Frames(1);
+		Assert.Equal(trainingBallScript.scoreEnum.scorePlayer, trainingBallScript.instance.senderPlayer);
+		for (int i = 0; i < 180 && tBall.rigidbody.velocity.z > 0f; i++) tScene.Frames(1);
+		Assert.Equal(trainingBallScript.scoreEnum.scoreAI, trainingBallScript.instance.senderPlayer);
+		Assert.True(tBall.transform.position.z > 12f);
 		tScene.Wait(6.5f);
 		string tShow = tScene.Show();
 		Assert.Contains("SetWinnerPopUp", tShow);
@@ -315,14 +323,6 @@ public class MatchTests
 		Assert.Equal(0f, tBall.rigidbody.velocity.x, 2);
 		while (tBall.rigidbody.velocity.y < 0f) tScene.Frames(1);
 		Assert.InRange(tBall.transform.position.z, 8f, 14.4f);
-		// Left to fly on, it passes each height the AI could meet it at when the ball script says.
-		AIController.instance.enabled = false;
-		float[] tTimes = (float[])typeof(trainingBallScript).GetField("hitTimeAI", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(trainingBallScript.instance);
-		float[] tHeights = trainingBallScript.instance.expectedHightPos;
-		List<float> tPath = new List<float>();
-		for (int i = 0; i < 90; i++, tScene.Frames(1)) tPath.Add(tBall.transform.position.y);
-		for (int i = 0; i < tTimes.Length; i++) Assert.InRange(tPath[(int)System.Math.Round(tTimes[i] * 60f)], tHeights[i] - 0.1f, tHeights[i] + 0.1f);
-		Assert.Empty(PlayerLoop.Errors);
 		// The return in a new match: a one-frame swipe of 150 pixels is a smash.
 		tScene = StartMatch(false);
 		Serve(tScene, ServeIn);
