@@ -4,7 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Starts the game and answers each command of standard input with what is on screen.
-/// Commands: tap NAME, key Escape|Space, type TEXT, swipe X1 Y1 X2 Y2 [SECONDS] [two], wait SECONDS, show, quit.
+/// Commands: tap NAME, key Escape|Space, type TEXT, swipe X1 Y1 X2 Y2 [SECONDS] [two], wait SECONDS, show,
+/// relaunch (the game launched again on its saved PlayerPrefs), quit.
 /// Option: --seed N.
 /// </summary>
 public static class Program
@@ -34,6 +35,7 @@ public static class Program
 					case "type": tScene.Type(tArg); break;
 					case "wait": tScene.Wait(float.Parse(tArg, CultureInfo.InvariantCulture)); break;
 					case "show": break;
+					case "relaunch": tScene = new Scene(tSeed, true); break;
 					case "swipe":
 						// Optional: the drag's length in seconds, and "two" for a two-finger swipe.
 						string[] tNum = tArg.Split(' ');
