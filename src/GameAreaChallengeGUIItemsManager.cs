@@ -132,7 +132,7 @@ public class GameAreaChallengeGUIItemsManager : GUIItemsManager {
 	/// Pause and give-up do nothing here.
 	/// </summary>
 	void doFunction(){
-		int generateBallTime =0;
+		int serveToss =0;
 		TextManager textManager  = gameObject.GetComponent("TextManager") as TextManager;
 		switch(gameManager.instance.gameState){
 			
@@ -142,8 +142,8 @@ public class GameAreaChallengeGUIItemsManager : GUIItemsManager {
 			staminaCam = Instantiate (staminacameraPrefab) as GameObject;
 			// Random.Range with ints excludes its upper bound, so this yields 0 or 1, a coin toss
 			// for who serves first.
-			generateBallTime =  Random.Range(0, 2);
-			if(generateBallTime == 0)
+			serveToss =  Random.Range(0, 2);
+			if(serveToss == 0)
 			{
 				ballGenerator.instance.generateBallTraining();
 			}
@@ -168,8 +168,8 @@ public class GameAreaChallengeGUIItemsManager : GUIItemsManager {
 			scoreManager.instance.AIStaminaEmptyBar.SetActive(true);
 			playerControlScript.instance.PlayerStaminaEmptyBar.SetActive(true);
 			textManager.ischallengeText = true;
-			generateBallTime =  Random.Range(0, 2);
-			if(generateBallTime == 0)
+			serveToss =  Random.Range(0, 2);
+			if(serveToss == 0)
 			{
 				ballGenerator.instance.generateBallTraining();
 			}

@@ -34,8 +34,8 @@ public class TournamentScreenGUIItemManager : GUIItemsManager  {
 				tournament.destroyTournament();
 				// CrossObj-tagged objects are removed when leaving, so they do not carry over to
 				// the list screen.
-				GameObject[] crosscourt = GameObject.FindGameObjectsWithTag("CrossObj");
-				foreach (GameObject cross in crosscourt)
+				GameObject[] crosses = GameObject.FindGameObjectsWithTag("CrossObj");
+				foreach (GameObject cross in crosses)
 				{
 					Destroy(cross);
 				}
@@ -95,8 +95,8 @@ public class TournamentScreenGUIItemManager : GUIItemsManager  {
 				SoundManager.instance.NormalButtonSoundEvent();
 				TournamentDelegate tournament = Camera.main.GetComponent("TournamentDelegate") as TournamentDelegate;
 				tournament.destroyTournament();
-				GameObject[] crosscourt = GameObject.FindGameObjectsWithTag("CrossObj");
-				foreach (GameObject cross in crosscourt)
+				GameObject[] crosses = GameObject.FindGameObjectsWithTag("CrossObj");
+				foreach (GameObject cross in crosses)
 				{
 					Destroy(cross);
 				}

@@ -274,10 +274,10 @@ public class dataStorageInDeviceManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// When loading, returns the stored string and ignores id. When saving, writes id and returns
+	/// When loading, returns the stored string and ignores value. When saving, writes value and returns
 	/// an empty string. Nothing here calls PlayerPrefs.Save.
 	/// </summary>
-	string UpdateDataInDevice(string key, string id, bool isFromDevice)
+	string UpdateDataInDevice(string key, string value, bool isFromDevice)
 	{
 
 		if ( isFromDevice)
@@ -286,7 +286,7 @@ public class dataStorageInDeviceManager : MonoBehaviour
 		}
 		else
 		{
-			PlayerPrefs.SetString( key ,id);
+			PlayerPrefs.SetString( key ,value);
 			return string.Empty;
 		}
 	}

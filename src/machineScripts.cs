@@ -13,7 +13,7 @@ public class machineScripts : MonoBehaviour
 	Vector3 dir;
 	float angle1;
 	float range;
-	float t;
+	float launchAngle;
 	public float x1;
 	public float x2;
 	public float generationTime;
@@ -53,7 +53,7 @@ public class machineScripts : MonoBehaviour
 		previousBallNo = ballNo-1;
 		target = Instantiate(machineBall,machineBallGenerationPos,Quaternion.identity)as GameObject;
 		randomPosition = new Vector3(Random.Range(x1,x2),0.0f,0.0f);
-		t = Random.Range(7,8); 
+		launchAngle = Random.Range(7,8); 
 		dir=(randomPosition-target.transform.position).normalized; 
 		pos=new Vector3(randomPosition.x, target.transform.position.y,randomPosition.z);
 		dir1=(pos-target.transform.position).normalized;
@@ -61,8 +61,8 @@ public class machineScripts : MonoBehaviour
 		range = Vector3.Distance(target.transform.position,randomPosition);
 		
 		float forCal = range*Mathf.Abs(Physics.gravity.y)*Mathf.Cos(angle1 * Mathf.Deg2Rad)*Mathf.Cos(angle1 * Mathf.Deg2Rad);
-		float Item0 = Mathf.Sin(Mathf.Deg2Rad*((2*t)+angle1))+Mathf.Sin(angle1*Mathf.Deg2Rad);
-		float Item1 = Mathf.Sqrt(forCal/Item0);
+		float angleFactor = Mathf.Sin(Mathf.Deg2Rad*((2*launchAngle)+angle1))+Mathf.Sin(angle1*Mathf.Deg2Rad);
+		float launchSpeed = Mathf.Sqrt(forCal/angleFactor);
 		
 		target.rigidbody.isKinematic = false;
 		target.rigidbody.useGravity=true;
@@ -70,9 +70,9 @@ public class machineScripts : MonoBehaviour
 		float ang = Vector3.Angle(Vector3.forward,dir1);	
 		ang = Vector3.Cross(Vector3.forward,dir1).y > 0 ? ang : -ang;
 		
-		Vector3 vel = Quaternion.Euler(-t,0,0)*Vector3.forward;
+		Vector3 vel = Quaternion.Euler(-launchAngle,0,0)*Vector3.forward;
 		vel = Quaternion.Euler(0,ang,0)*vel;
-		target.rigidbody.velocity =vel *Item1;
+		target.rigidbody.velocity =vel *launchSpeed;
 
 		ballvelocityMachine = target.rigidbody.velocity;
 		userInput.instance.AssignNewBall1(target);

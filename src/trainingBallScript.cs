@@ -615,11 +615,11 @@ public class trainingBallScript : MonoBehaviour {
 	private void InstantiateTexture()
 		{
 		// A bounce mark on the floor at y 0.16 that lasts half a second.
-		GameObject instance =
+		GameObject bounceMark =
 				Instantiate(texturePrefab,
 				            new Vector3(ballTransform.position.x,0.16f,ballTransform.position.z),
 				            texturePrefab.transform.rotation) as GameObject;
-						Destroy(instance.gameObject,0.5f);
+						Destroy(bounceMark.gameObject,0.5f);
 		}
 	public void serveFind (serveOnOff serveOnOffVar){
 		serveOnOffCheck = serveOnOffVar;
