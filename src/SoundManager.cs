@@ -39,7 +39,7 @@ public class SoundManager : MonoBehaviour {
 	bool soundvolumeflag;
 	float soundtransitionTimer=0;
 	float scoreSoundVolume=2f;
-	int k;
+	int secondScoreIndex;
 	public enum soundstateInGame{gameplay,gui,evlatec};
 	public soundstateInGame soundState=soundstateInGame.gameplay;
 
@@ -210,14 +210,14 @@ public class SoundManager : MonoBehaviour {
 			AudioSource.PlayClipAtPoint(serveUnsucessSound,Vector3.zero, 1f);
 			// A failed serve and a fault both announce the current score, but only when their own
 			// clip is set.
-			scoreEvent(scoreManager.instance.i, scoreManager.instance.j);
+			scoreEvent(scoreManager.instance.playerScoreIndex, scoreManager.instance.aiScoreIndex);
 		}
 	}
 	public  void faultEvent()
 	{
 		if(faultSound!=null && gameManager.instance.sfx == 1) {
 			AudioSource.PlayClipAtPoint(faultSound,Vector3.zero, 1f);
-			scoreEvent(scoreManager.instance.i, scoreManager.instance.j);
+			scoreEvent(scoreManager.instance.playerScoreIndex, scoreManager.instance.aiScoreIndex);
 		}
 	}
 	public  void DeuceEvent(){
@@ -231,21 +231,21 @@ public class SoundManager : MonoBehaviour {
 	}
 	IEnumerator delayAdvantageScoreEvant(float yieldTime){
 		yield return new WaitForSeconds(yieldTime);
-		scoreEvent(scoreManager.instance.i, scoreManager.instance.j); 
+		scoreEvent(scoreManager.instance.playerScoreIndex, scoreManager.instance.aiScoreIndex); 
 			}
 	/// <summary>
-	/// Announces score i, then after 0.8 s clip k: j when the scores differ, clip 4 when they are
+	/// Announces score i, then after 0.8 s clip secondScoreIndex: j when the scores differ, clip 4 when they are
 	/// equal.
 	/// </summary>
 	public  void scoreEvent(int i, int j)
 	{	    if(i!=j)
 		    	{
-			// k is a field, so a second call within 0.8 s replaces what the pending delayed sound
+			// secondScoreIndex is a field, so a second call within 0.8 s replaces what the pending delayed sound
 			// plays.
-			k = j;
+			secondScoreIndex = j;
 			}else if(i==j)
 			{ 
-			k = 4;
+			secondScoreIndex = 4;
 			}
 			
 	// Both i and j must be valid indexes into scoreSound, and index 4 must exist for equal scores.
@@ -260,7 +260,7 @@ public class SoundManager : MonoBehaviour {
 		yield return new WaitForSeconds(yieldTime);
 			// The sfx setting is not checked again here, so the second clip plays even if sfx was
 			// turned off during the wait.
-			AudioSource.PlayClipAtPoint(scoreSound[k],Vector3.zero,scoreSoundVolume);
+			AudioSource.PlayClipAtPoint(scoreSound[secondScoreIndex],Vector3.zero,scoreSoundVolume);
 			}
 	public void targetBreakEvent(Vector3 pos, float volume)
 	{

@@ -94,8 +94,7 @@ public class TournamentSectionObject : MonoBehaviour {
 	void CreateLineSet( int setNumber, GameObject PlayerObject)
 	{
 		
-		GameObject _OtherPlayerObject = PlayerObject;
-		Vector3 LinePath = _OtherPlayerObject.transform.position - this.gameObject.transform.position;
+		Vector3 LinePath = PlayerObject.transform.position - this.gameObject.transform.position;
 		int uDDirection = 1;
 		
 		ArrayList curLineSetArray = LineSet1;

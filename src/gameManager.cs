@@ -524,8 +524,8 @@ public class gameManager : MonoBehaviour {
 	void selectedgameMode(mode selectedgameModeVar)
 	{
 		guicamRotVar.enabled =false;
-		scoreManager.instance.i=0;
-		scoreManager.instance.j=0;
+		scoreManager.instance.playerScoreIndex=0;
+		scoreManager.instance.aiScoreIndex=0;
 		//#To reset score
 		scoreManagerVar._aiscore = 0;
 		scoreManagerVar._pscore = 0;
@@ -628,8 +628,7 @@ public class gameManager : MonoBehaviour {
 		if(Camera.main.GetComponent<MoveCamera>() != null)
 		{
 			MoveCamera.instance.enabled = true;
-			MoveCamera moveCameraScriptVar = Camera.main.gameObject.GetComponent<MoveCamera>();
-			moveCameraScriptVar.speed = 0;
+			Camera.main.gameObject.GetComponent<MoveCamera>().speed = 0;
 			Destroy(Camera.main.GetComponent<MoveCamera>());
 		} 
 		
@@ -680,8 +679,7 @@ public class gameManager : MonoBehaviour {
 		if(Camera.main.GetComponent<MoveCamera>() != null)
 		{
 			MoveCamera.instance.enabled = true;
-			MoveCamera moveCameraScriptVar = Camera.main.gameObject.GetComponent<MoveCamera>();
-			moveCameraScriptVar.speed = 0;
+			Camera.main.gameObject.GetComponent<MoveCamera>().speed = 0;
 			Destroy(Camera.main.GetComponent<MoveCamera>());
 		} 
 	}

@@ -66,11 +66,11 @@ public class scoreManager : MonoBehaviour {
 	public GameObject AIStaminaEmptyBar;
 	public int challengeRewardCoin;
 	/// <summary>
-	/// i and j index into score for the player and AI: 0 at the start of a game, 1 after the first
+	/// playerScoreIndex and aiScoreIndex index into score for the player and AI: 0 at the start of a game, 1 after the first
 	/// 15, 2 once a score reaches 30 or more, and 3 after a 10 is added.
 	/// </summary>
-	public int i;
-	public int j;
+	public int playerScoreIndex;
+	public int aiScoreIndex;
 	public int k;
 	public int[] score;
 	public int ServerScore;
@@ -123,17 +123,17 @@ public class scoreManager : MonoBehaviour {
 			AIscore=AIscore+15;
 			if(AIscore<30)
 			{
-				j=1;
+				aiScoreIndex=1;
 			}
 			else
 			{
-				j=2;
+				aiScoreIndex=2;
 			}
 			callingInstruction(scoreManager.instructionCondition.PointLoose);
 			break;
 		case Score.scoreAdd10:
 			AIscore=AIscore+10;
-			j=3;
+			aiScoreIndex=3;
 			callingInstruction(scoreManager.instructionCondition.PointLoose);
 			break;
 		case Score.scoreAdvantage:
@@ -148,8 +148,8 @@ public class scoreManager : MonoBehaviour {
 			callingInstruction(scoreManager.instructionCondition.PointLoose);
 			break;
 		case Score.scoreSet:
-			i=0;
-			j=0;
+			playerScoreIndex=0;
+			aiScoreIndex=0;
 			AISet=AISet+1;
 			AIwinCount=AIwinCount+1;
 			// winner() runs before winnerID is set, so code reached from winner() still sees the
@@ -181,17 +181,17 @@ public class scoreManager : MonoBehaviour {
 			Playerscore=Playerscore+15;
 			if(Playerscore<30)
 			{
-				i=1;
+				playerScoreIndex=1;
 			}
 			else
 			{
-				i=2;
+				playerScoreIndex=2;
 			}
 			callingInstruction(scoreManager.instructionCondition.pointWin);
 			break;
 		case Score.scoreAdd10:
 			Playerscore=Playerscore+10;
-			i=3;
+			playerScoreIndex=3;
 			callingInstruction(scoreManager.instructionCondition.pointWin);
 			break;
 		case Score.scoreAdvantage:
@@ -204,8 +204,8 @@ public class scoreManager : MonoBehaviour {
 			callingInstruction(scoreManager.instructionCondition.pointWin);
 			break;
 		case Score.scoreSet:
-			i=0;
-			j=0;
+			playerScoreIndex=0;
+			aiScoreIndex=0;
 			PlayerSet=PlayerSet+1;
 			// A set won while the AI served and held under 40 counts as a converted break point.
 			if(ballGeneratorVar.serveChange%2!=0 && AIscore<40)
@@ -283,8 +283,7 @@ public class scoreManager : MonoBehaviour {
 				{
 					gamemanagerVar.ballPauseState=null;
 					Destroy(ballGeneratorVar.ball);
-					GameObject shadowBall=GameObject.Find("Shadow(Clone)");
-					Destroy(shadowBall.gameObject);
+					Destroy(GameObject.Find("Shadow(Clone)").gameObject);
 				}
 				scrmanager.LoadScreen("TournamentScreen");
 				gamemanagerVar.gameState=gameManager.State.tournamentNextMatch;
@@ -361,7 +360,7 @@ public class scoreManager : MonoBehaviour {
 	}
 	/// <summary>
 	/// Orders the popup as server then receiver. An even serveChange is the player serving, so the
-	/// player's index i comes first.
+	/// player's index comes first.
 	/// </summary>
 	public void scoreSoundIndex()
 	{
@@ -371,8 +370,8 @@ public class scoreManager : MonoBehaviour {
 			if(Playerscore!=40 || AIscore!=40)
 			{
 				scorePopUp=Instantiate(scorePrefab) as GameObject;
-				ServerScore=score[i];
-				recieverscore=score[j];
+				ServerScore=score[playerScoreIndex];
+				recieverscore=score[aiScoreIndex];
 			}
 			else if(Playerscore==40 && AIscore==40)
 			{
@@ -386,8 +385,8 @@ public class scoreManager : MonoBehaviour {
 			if(Playerscore!=40 || AIscore!=40)
 			{
 				scorePopUp=Instantiate(scorePrefab) as GameObject;
-				ServerScore=score[j];
-				recieverscore=score[i];
+				ServerScore=score[aiScoreIndex];
+				recieverscore=score[playerScoreIndex];
 			}
 			else if(Playerscore==40 && AIscore==40)
 			{

@@ -99,7 +99,7 @@ public class smashTargetScript : MonoBehaviour
 		instance=this;
 		calculatedGametime = Time.time;
 		machinescriptVar = gameObject.GetComponent("machineScripts") as machineScripts;
-		scrmanager= GameObject.FindGameObjectWithTag("ScreenManager").GetComponent<ScreenManager>() as ScreenManager;
+		scrmanager= GameObject.FindGameObjectWithTag("ScreenManager").GetComponent<ScreenManager>();
 	}
 
 	void Update ()
@@ -622,13 +622,13 @@ public class smashTargetScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// This parameter k hides the field k, which is the tick interval.
+	/// Scales up smashTarget[targetIndex] after yieldtime seconds.
 	/// </summary>
-	IEnumerator delayscaling (float yieldtime, int k)
+	IEnumerator delayscaling (float yieldtime, int targetIndex)
 	{
 		yield return new WaitForSeconds(yieldtime);
 		
-		evlatecBoardScript evlatecScr=smashTarget[k].GetComponent("evlatecBoardScript") as evlatecBoardScript;
+		evlatecBoardScript evlatecScr=smashTarget[targetIndex].GetComponent("evlatecBoardScript") as evlatecBoardScript;
 		evlatecScr.setScale();
 	}
 	/// <summary>

@@ -166,8 +166,7 @@ public class userInput : MonoBehaviour
                                 if (Camera.main.GetComponent<MoveCamera>() != null)
                                 {
 
-                                    MoveCamera moveCameraScr = Camera.main.gameObject.GetComponent<MoveCamera>();
-                                    moveCameraScr.speed = 0;
+                                    Camera.main.gameObject.GetComponent<MoveCamera>().speed = 0;
                                     Destroy(Camera.main.GetComponent<MoveCamera>());
                                 }
                             
@@ -495,8 +494,7 @@ public class userInput : MonoBehaviour
                                              if (Camera.main.GetComponent<MoveCamera>() != null)
                                              {
 
-                                                MoveCamera moveCameraScr = Camera.main.gameObject.GetComponent<MoveCamera>();
-                                                moveCameraScr.speed = 0;
+                                                Camera.main.gameObject.GetComponent<MoveCamera>().speed = 0;
                                                 Destroy(Camera.main.GetComponent<MoveCamera>());
                                              }
 
@@ -1181,9 +1179,9 @@ public class userInput : MonoBehaviour
         float tempNewValue = Mathf.Sin((angleAlpha) * Mathf.Deg2Rad) * Mathf.Sin((angleAlpha ) * Mathf.Deg2Rad);
         // Vertical speed at height 0.2 after falling from the hit height: sqrt(v²sin²α + 2g(h -
         // 0.2)). It becomes the y of the velocity that is handed to aimovement.
-        float hypotheneuseOfVelocity = Mathf.Sqrt((eV.sqrMagnitude) * tempNewValue + 2 * Mathf.Abs(Physics.gravity.y) * (ballhitPositionY.y - 0.2f));
+        float verticalSpeed = Mathf.Sqrt((eV.sqrMagnitude) * tempNewValue + 2 * Mathf.Abs(Physics.gravity.y) * (ballhitPositionY.y - 0.2f));
 
-        Vector3 newVelocityCheck = new Vector3(eV.x, hypotheneuseOfVelocity, eV.z);
+        Vector3 newVelocityCheck = new Vector3(eV.x, verticalSpeed, eV.z);
         #endregion
 
         if (AIController.instance != null)
