@@ -25,7 +25,7 @@ public class MatchTests
 	/// <summary>Odd serves are from x +1, so the swipe is mirrored.</summary>
 	static void Serve(Scene scene, float toX)
 	{
-		scene.Swipe(480, 150, ballGenerator.serveCount % 2 == 0 ? toX : 960 - toX, 300);
+		scene.Swipe(480, 150, ballGenerator.serveCount % 2 == 0 ? toX : Screen.width - toX, 300);
 	}
 
 	static void Point(string method)

@@ -61,7 +61,7 @@ public class MenuFrameworkTests
 	{
 		new Scene(1);
 		GameObject tPopUp = new GameObject("PopUp");
-		DeuceScreenGUIItemsManager tManager = tPopUp.AddComponent<DeuceScreenGUIItemsManager>();
+		tPopUp.AddComponent<DeuceScreenGUIItemsManager>();
 		PlayerLoop.RunFrame(Scene.FrameTime);
 		PlayerLoop.RunFrame(Scene.FrameTime);
 		Assert.True(tPopUp == null);

@@ -47,7 +47,7 @@ public class SmashTargetTests
 	static void BoardAhead(GameObject board, GameObject ball)
 	{
 		board.transform.position = ball.transform.position + new Vector3(0f, 0f, 1.5f);
-		board.transform.localScale = new Vector3(1f, 1f, 1f);
+		board.transform.localScale = Vector3.one;
 	}
 
 	[Fact]

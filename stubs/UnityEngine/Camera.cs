@@ -45,7 +45,7 @@ namespace UnityEngine
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
 			Vector3 tLocal = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-			if (tLocal.z == 0f) return new Vector3(0f, 0f, 0f);
+			if (tLocal.z == 0f) return Vector3.zero;
 			float tX = (tLocal.x / (tLocal.z * TanHalf * Aspect) + 1f) * 0.5f * Screen.width;
 			float tY = (tLocal.y / (tLocal.z * TanHalf) + 1f) * 0.5f * Screen.height;
 			return new Vector3(tX, tY, tLocal.z);

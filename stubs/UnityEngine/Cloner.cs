@@ -28,7 +28,7 @@ namespace UnityEngine
 			}
 			foreach (GameObject tObj in tMade) PlayerLoop.Register(tObj);
 			PlayerLoop.OnActivated(tCopy);
-			return original is GameObject ? (Object)tCopy : (Object)tMap[original];
+			return original is GameObject ? tCopy : (Object)tMap[original];
 		}
 
 		static GameObject CopyTree(GameObject source, Transform parent, Dictionary<object, object> map, List<GameObject> made)
